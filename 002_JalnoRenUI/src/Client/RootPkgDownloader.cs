@@ -1,0 +1,45 @@
+namespace JalnoRen.UI.Client
+{
+    using System;
+    using JalnoRen.UI.DataService;
+    using System.Net;
+    using JalnoRen.Model;
+
+    public class RootPkgDownloader
+    {
+        public event EventHandler RootPkgDownloaded;
+        protected virtual void OnRootPkgDownloaded()
+        {
+            if (RootPkgDownloaded != null)
+			{
+                RootPkgDownloaded(this, EventArgs.Empty);
+			}
+        }
+
+        public RootPkgDownloader()
+        {
+        }
+
+        /// <summary>
+        /// Blocks the calling thread until root.pkg is downloaded and decompressed. A null URL from
+        /// the service throws with CannotDownloadCourse.
+        /// </summary>
+        public void StartDownload()
+        {
+            DataServiceClient dsc = UIHelper.GetDataServiceClient();
+            string roopUrl = dsc.GetRootPkgUrl();
+            if (roopUrl == null)
+            {
+                throw new Exception(Constants.CannotDownloadCourse);
+            }
+
+            WebClient client = new WebClient();
+            string fileName = "root.pkg";
+            // Overwrites any earlier root.pkg in the app data folder.
+            string fullFileName = FileHelper.AppDataPath + "\\" + fileName;
+            Uri serverUri = new Uri(roopUrl);
+            client.DownloadFile(serverUri, fullFileName);
+            CourseModel course = FileHelper.LoadAndDecompress<CourseModel>(fullFileName);
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using System;
+using System.Windows.Data;
+using System.Globalization;
+using JalnoRen.UI.Model;
+
+namespace JalnoRen.UI.Converter
+{
+    public class PageToBoolConverter : IValueConverter
+    {
+        #region IConverter Members
+
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            bool flag = false;
+            PageType page = (PageType)value;
+            if (parameter != null&&parameter.ToString().Equals((page).ToString()))
+            {
+                flag = true;
+            }
+            return flag;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            if (parameter != null)
+            {
+                PageType page =   (PageType)Enum.Parse(typeof(PageType), parameter.ToString());
+                return page;
+            }
+            return null;
+        }
+
+        #endregion
+    }
+
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace JalnoRen.UI.Events
+{
+    /// <summary>
+    /// Carries no data beyond EventArgs.
+    /// </summary>
+    public class UserTrialEventArgs:EventArgs
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using System.Windows;
+using System.Windows.Controls;
+using JalnoRen.UI.Client;
+
+namespace JalnoRen.UI.View
+{
+    /// <summary>
+    /// Interaction logic for ImatateExamView.xaml
+    /// </summary>
+    public partial class ImatateExamView : UserControl
+    {
+        public ImatateExamView()
+        {
+            // globla.user is set before InitializeComponent, so it holds before the view's markup
+            // loads.
+            globla.user = "模拟考场";
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+using JalnoRen.UI.ViewModels;
+using System.Reactive.Linq;
+
+namespace JalnoRen.UI.View
+{
+    /// <summary>
+    /// LearnAndExerciseView.xaml 的交互逻辑
+    /// </summary>
+    public partial class LearnAndExerciseView : UserControl
+    {
+        public LearnAndExerciseView()
+        {
+            // Builds the ContentView host declared in the XAML, which starts with no content.
+            InitializeComponent();
+        }
+    }
+}

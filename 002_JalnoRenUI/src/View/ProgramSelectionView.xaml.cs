@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace JalnoRen.UI.View
+{
+    /// <summary>
+    /// ProgramSelectionView.xaml 的交互逻辑
+    /// </summary>
+    public partial class ProgramSelectionView 
+    {
+        /// <summary>
+        /// The base class comes from the XAML root, a UserControl holding an empty Grid.
+        /// </summary>
+        public ProgramSelectionView()
+        {
+            InitializeComponent();
+        }
+    }
+}

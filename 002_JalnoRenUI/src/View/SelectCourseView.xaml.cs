@@ -1,0 +1,27 @@
+namespace JalnoRen.UI.View
+{
+    using JalnoRen.UI.Client;
+    using System.Windows;
+    using System.Windows.Controls;
+    using CustomChromeLibrary;
+
+    public partial class SelectCourseView : CustomChromeWindow
+    {
+        public SelectCourseView()
+        {
+            this.InitializeComponent();
+        }
+        public void CloseDialog()
+        {
+            this.Close();
+        }
+
+        /// <summary>
+        /// Stores the xz text in the static globla.kslx, which is visible process-wide.
+        /// </summary>
+        private void yellowbutton_Click(object sender, RoutedEventArgs e)
+        {
+            globla.kslx = xz.Text;
+        }
+    }
+}

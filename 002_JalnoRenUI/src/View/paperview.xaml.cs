@@ -1,0 +1,135 @@
+namespace JalnoRen.UI.View
+{
+    using System;
+    using System.IO.Compression;
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Media.Animation;
+    using System.Windows.Threading;
+    using lrb;
+    /// <summary>
+    /// Interaction logic for PaperView.xaml
+    /// </summary>
+    public partial class PaperView : UserControl
+
+    {
+        DispatcherTimer timer = null;
+        private DateTime startTime;
+        /// <summary>
+        /// Elapsed time is counted from construction, not from Loaded, so any time before the view
+        /// is shown is included.
+        /// </summary>
+        public PaperView()
+        {
+            InitializeComponent();
+
+            startTime = DateTime.Now;
+            timer = new DispatcherTimer();
+            timer.Tick += new EventHandler(timer_Tick);
+            // Ticks every 500 ms, twice a second, so the shown seconds value normally changes
+            // within half a second of the real one.
+            timer.Interval = new TimeSpan(0, 0, 0, 0, 500);
+            timer.Start();
+            Label currPaperArchItem = new Label();
+            this.Loaded += new RoutedEventHandler(PaperView_Loaded);
+            // The a1–a16 markers are shown only for exam type 会计电算化 in 模拟考场 mode. For that type
+            // with any other mode, neither inner branch runs and the markers keep their XAML
+            // setting.
+            if (Client.globla.kslx=="会计电算化")
+            {
+                if (Client.globla.user == "同步练习")
+                {
+                    // Hidden, not Collapsed, keeps the markers' layout space, so the rest of the
+                    // paper does not shift.
+                    a1.Visibility = Visibility.Hidden;
+                    a2.Visibility = Visibility.Hidden;
+                    a3.Visibility = Visibility.Hidden;
+                    a4.Visibility = Visibility.Hidden;
+                    a5.Visibility = Visibility.Hidden;
+                    a6.Visibility = Visibility.Hidden;
+                    a7.Visibility = Visibility.Hidden;
+                    a8.Visibility = Visibility.Hidden;
+                    a9.Visibility = Visibility.Hidden;
+                    a10.Visibility = Visibility.Hidden;
+                    a11.Visibility = Visibility.Hidden;
+                    a12.Visibility = Visibility.Hidden;
+                    a13.Visibility = Visibility.Hidden;
+                    a14.Visibility = Visibility.Hidden;
+                    a15.Visibility = Visibility.Hidden;
+                    a16.Visibility = Visibility.Hidden;
+                }
+                if (Client.globla.user == "模拟考场")
+                {
+                    a1.Visibility = Visibility.Visible;
+                    a2.Visibility = Visibility.Visible;
+                    a3.Visibility = Visibility.Visible;
+                    a4.Visibility = Visibility.Visible;
+                    a5.Visibility = Visibility.Visible;
+                    a6.Visibility = Visibility.Visible;
+                    a7.Visibility = Visibility.Visible;
+                    a8.Visibility = Visibility.Visible;
+                    a9.Visibility = Visibility.Visible;
+                    a10.Visibility = Visibility.Visible;
+                    a11.Visibility = Visibility.Visible;
+                    a12.Visibility = Visibility.Visible;
+                    a13.Visibility = Visibility.Visible;
+                    a14.Visibility = Visibility.Visible;
+                    a15.Visibility = Visibility.Visible;
+                    a16.Visibility = Visibility.Visible;
+                }
+            }
+            else
+            {
+                a1.Visibility = Visibility.Hidden;
+                a2.Visibility = Visibility.Hidden;
+                a3.Visibility = Visibility.Hidden;
+                a4.Visibility = Visibility.Hidden;
+                a5.Visibility = Visibility.Hidden;
+                a6.Visibility = Visibility.Hidden;
+                a7.Visibility = Visibility.Hidden;
+                a8.Visibility = Visibility.Hidden;
+                a9.Visibility = Visibility.Hidden;
+                a10.Visibility = Visibility.Hidden;
+                a11.Visibility = Visibility.Hidden;
+                a12.Visibility = Visibility.Hidden;
+                a13.Visibility = Visibility.Hidden;
+                a14.Visibility = Visibility.Hidden;
+                a15.Visibility = Visibility.Hidden;
+                a16.Visibility = Visibility.Hidden;
+            }
+
+
+
+        }
+        /// <summary>
+        /// DataContext must be a PaperViewModel by Loaded; otherwise the cast gives null and the
+        /// subscription throws.
+        /// </summary>
+        private void PaperView_Loaded(object sender, RoutedEventArgs e)
+        {
+            (this.DataContext as ViewModels.PaperViewModel).DisplayChanged += new EventHandler(PaperView_DisplayChanged);
+            (this.DataContext as ViewModels.PaperViewModel).PaperSubmited += new EventHandler(PaperView_PaperSubmited);
+        }
+
+        void PaperView_PaperSubmited(object sender, EventArgs e)
+        {
+            // Freezes the elapsed-time display at the moment the paper is submitted.
+            timer.Stop();
+        }
+
+        void PaperView_DisplayChanged(object sender, EventArgs e)
+        {
+            // Newly displayed content starts from the top instead of the previous scroll position.
+            paperScrollViewer.ScrollToVerticalOffset(0);
+        }
+
+        private void timer_Tick(object sender, EventArgs e)
+        {
+            // Hours is the 0–23 component, so whole days are not shown. Example: 3725 s elapsed
+            // shows 已用时： 01:02:05.
+            TimeSpan ts = DateTime.Now - startTime;
+            TxbTime.Text = "已用时： " + ts.Hours.ToString("D2") + ":" + ts.Minutes.ToString("D2") + ":" + ts.Seconds.ToString("D2");
+
+        }
+    }
+}

@@ -1,0 +1,14 @@
+#pragma warning disable 1591
+
+namespace renledor.RegisterService {
+    using System.Web.Services;
+    using System.Web.Services.Protocols;
+    using System.Xml.Serialization;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "4.0.30319.1")]
+    public delegate void GetRegisterCodeCompletedEventHandler(object sender, GetRegisterCodeCompletedEventArgs e);
+}
+
+#pragma warning restore 1591
