@@ -26,6 +26,11 @@ namespace renledor.Coursewares.Controls
 
         public event EventHandler MouseEntered;
 
+        static CustomBaseButton()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(CustomBaseButton), new System.Windows.FrameworkPropertyMetadata(typeof(CustomBaseButton)));
+        }
+
         public CustomBaseButton():base()
         {
             // Right-click, double-click and hover are wired here. Left click is not, so Click is
