@@ -180,6 +180,7 @@ namespace renledor.Coursewares.Controls
             btnArrange_Group.Click += new EventHandler(btnArrange_Group_Click);
             btnThumb.Click += new EventHandler(btnThumb_Click);
             btnViewList.Click += new EventHandler(btnViewList_Click);
+            btnViewDetail.Click += new EventHandler(btnViewDetail_Click);
             btnArrangeByName.Click += new EventHandler(btnArrangeByName_Click);
             // Only bindings inside LayoutRoot resolve against this control's own properties.
             // Elements outside it keep their inherited DataContext.

@@ -243,7 +243,8 @@ namespace renledor.Coursewares.Controls
         /// <summary>
         /// Hides stepCount panels counting down from the current one, then initializes the one
         /// reached. Example: CurrentStep 4, stepCount 2 hides panels 4 and 3 and initializes panel
-        /// 2. A stepCount of 0 or less hides nothing and re-initializes the current panel.
+        /// 2. A stepCount of 0 or less hides nothing and re-initializes the current panel. Going
+        /// back further than the first step stops at panel 0.
         /// </summary>
         public void BackToPrevious(int stepCount)
         {
@@ -252,9 +253,9 @@ namespace renledor.Coursewares.Controls
                 // 只有前一个，或者当前已经在第一个 StepPanel 时(CurrentStep = 0)不处理
                 if (CurrentStep > 0 && CurrentStep < StepPanels.Count)
                 {
-                    //已经考虑到不会回退异常的索引
+                    //回退到第一个步骤为止，不会出现负的索引
                     //隐藏当前步骤，并转换到前一个步骤
-                    for (int i = 1; i <= stepCount; i++)
+                    for (int i = 1; i <= stepCount && CurrentStep > 0; i++)
                     {
                         StepPanels[CurrentStep].Hide();
                         CurrentStep = CurrentStep - 1;
