@@ -12,7 +12,6 @@ using JalnoRen.UI.ViewModels;
 using JalnoRen.UI.Client;
 using JalnoRen.Model;
 using JalnoRen.UI.DataService;
-using JalnoRen.UI.PaperService;
 
 using System.Security.AccessControl;
 

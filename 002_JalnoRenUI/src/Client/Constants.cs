@@ -59,6 +59,10 @@ namespace JalnoRen.UI.Client
         /// </summary>
         public static string TorvavikURL = "http://www.exam.example";
         /// <summary>
+        /// 问答、视频、课程大纲页面的基地址（以"/"结尾）
+        /// </summary>
+        public static string EvdaLioURL = "http://www.exam.example/";
+        /// <summary>
         /// 获取网校教材链接的Url
         /// </summary>
         public static string ZJBookURL = "http://www.exam.example";

@@ -133,9 +133,9 @@ namespace JalnoRen.UI.Client
                 return;
             }
 
+            Directory.CreateDirectory(basePath);
             WebClient wc = new WebClient();
-            // The URL must be absolute; a relative or null one throws here. The pic folder is not
-            // created by this code.
+            // The URL must be absolute; a relative or null one throws here.
             Uri uri = new Uri(url);
             wc.DownloadFileAsync(uri, fullPath);
         }

@@ -4,7 +4,6 @@ using System.ServiceModel;
 using JalnoRen.UI.DataService;
 using JalnoRen.UI.LoginService;
 using JalnoRen.Model;
-using JalnoRen.Utility;
 using System.IO;
 using System.Diagnostics;
 using System.Security.Cryptography;
@@ -148,7 +147,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
@@ -232,7 +231,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
@@ -307,7 +306,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
@@ -378,7 +377,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
@@ -449,7 +448,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
@@ -520,7 +519,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
@@ -591,7 +590,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
@@ -662,7 +661,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
@@ -733,7 +732,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
@@ -805,7 +804,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
@@ -876,7 +875,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
@@ -947,7 +946,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
@@ -1018,7 +1017,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
@@ -1089,7 +1088,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
@@ -1161,7 +1160,7 @@ namespace JalnoRen.UI.Client
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles),Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
-              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+              string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
               string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 

@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using JalnoRen.Db;
 using JalnoRen.UI.Model;
 using JalnoRen.UI.Client;
-using JalnoRen.UI.Data;
 using JalnoRen.Model;
 namespace JalnoRen.UI.ViewModels
 {

@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using JalnoRen.Model;
 using JalnoRen.UI.Client;
-using JalnoRen.Log;
 using JalnoRen.UI.Model;
 using JalnoRen.Db;
 using System.Linq.Expressions;

@@ -2,7 +2,6 @@ using JalnoRen.Model;
 using JalnoRen.UI.Client;
 using JalnoRen.UI.Commands;
 using JalnoRen.UI.Model;
-using JalnoRen.UI.Utils;
 using JalnoRen.UI.View;
 using NLog;
 using System;

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using JalnoRen.UI.Model;
 using JalnoRen.Model;
 using System.Windows;
-using JalnoRen.UI.Util;
 using JalnoRen.UI.Commands;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,7 +13,6 @@ using System.Windows.Input;
 using JalnoRen.UI.Properties;
 using System.IO.Compression;
 using System.Windows.Forms;
-using JalnoRen.UI.Helper;
 using JalnoRen.UI.Events;
 
 namespace JalnoRen.UI.ViewModels
