@@ -110,7 +110,7 @@ namespace renledor.Controls
 
             // The resumed number is stored as text in globla.userx, and each auto-advance in
             // OnCoursewareHelperTestFinished increments it.
-            renledor.Helper.globla.userx = aaaaaa.ToString();
+            JalnoRen.UI.Client.globla.userx = aaaaaa.ToString();
 
             this.examPanel.Visibility = Visibility.Visible;
             // Without ParentWindow the exam panel is shown, but the control panel stays hidden and
@@ -233,12 +233,12 @@ namespace renledor.Controls
                         int aaa = 0;
                         // An empty value is written back as "0" without incrementing. Otherwise
                         // the stored number grows by one per auto-advance.
-                        if (renledor.Helper.globla.userx != "")
+                        if (JalnoRen.UI.Client.globla.userx != "")
                         {
-                            aaa = Convert.ToInt32(renledor.Helper.globla.userx);
+                            aaa = Convert.ToInt32(JalnoRen.UI.Client.globla.userx);
                             aaa++;
                         }
-                        renledor.Helper.globla.userx = aaa.ToString();
+                        JalnoRen.UI.Client.globla.userx = aaa.ToString();
                     }
                 }
 
@@ -468,9 +468,10 @@ namespace renledor.Controls
         {
             //终止当前正在进行的课件
             TerminateCurrentCourseware();
-            // A new delegate removes the handler from Initialize because delegate equality
+            // A new delegate removes each handler from Initialize because delegate equality
             // compares the target and the method.
             CoursewareHelper.TestFinished -= new EventHandler<TestFinishedEventArgs>(CoursewareHelper_TestFinished);
+            CoursewareHelper.ExceptionOccured -= new EventHandler<Helper.ExceptionEventArgs>(CoursewareHelper_ExceptionOccured);
             
 
             //关闭Control窗口

@@ -60,7 +60,7 @@ namespace renledor.Helper
 
             try
             {
-                string fileFullName = JalnoRen.UI.FileHelper.AppDataPath + @"Coursewares\" + fileName;
+                string fileFullName = courswarePath + @"\" + fileName;
                 bool UsedDefaultCourseware = false;
                 if (!File.Exists(fileFullName))
                 {

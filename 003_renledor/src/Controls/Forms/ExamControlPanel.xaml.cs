@@ -76,9 +76,9 @@ namespace renledor.Controls.Forms {
         /// 计时器Tick方法（每分钟触发一次），控制考试时间进程条和考试放题等操作
         /// </summary>
         void timer_Tick(object sender, EventArgs e) {
-            // While the limit is not exceeded, each tick adds one minute. After that, every tick
+            // Until the limit is reached, each tick adds one minute. After that, every tick
             // goes to TerminateExam(true).
-            if (timeCount <= ExamTime) {//未到考试时间，进程条显示进度
+            if (timeCount < ExamTime) {//未到考试时间，进程条显示进度
                 timeCount++;
                 progressBar1.Value = timeCount;
                 txtRemindTime.Text = string.Format("剩余{0}分钟", ExamTime - timeCount);
@@ -143,7 +143,7 @@ namespace renledor.Controls.Forms {
                 string path = Path.Combine(JalnoRen.UI.FileHelper.ExePath, "14\\renledor.exe");
                 string folder0 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
                 string path0 = Path.Combine(folder0, "renledor.exe");
-                string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppExe);
+                string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
                 string path1 = Path.Combine(folder, "renledor.exe");
                 var folder3 = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), globla.user + "\\");
                 var path3 = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), globla.user + "\\" + globla.userx + ".exe");
@@ -263,6 +263,8 @@ namespace renledor.Controls.Forms {
             else {
                 //强制关闭
                 mustClose = false;
+                //面板关闭后计时器不再计时，以免考试结束后再次交卷
+                timer.Stop();
             }
         }
 
@@ -279,7 +281,7 @@ namespace renledor.Controls.Forms {
         private void btnTerminateExam_Click(object sender, RoutedEventArgs e) {
             // The early-submit question is asked only while time remains. TerminateExam(false) may
             // still ask about unviewed or marked questions.
-            if (timeCount <= ExamTime
+            if (timeCount < ExamTime
                 && System.Windows.MessageBox.Show("考试时间未到，您确定要交卷吗？", "结束考试", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No) {
                 return;
             }

@@ -1,0 +1,51 @@
+using System.Threading;
+using renledor.Helper;
+using Xunit;
+
+namespace JalnoRen.Tests
+{
+    // RegisterHelper's CodeGot and renledor's Settings are static: tests that use them share this collection.
+    [Collection("renledor RegisterHelper")]
+    public class RegisterHelperTests
+    {
+        // WMI is not there under Mono: HardwareInfo knows neither id, so both fall back to "abcdefg".
+        const string MachineCode = "2350-A073-EFC0-4BA9";
+
+        [Fact]
+        public void MachineCodeAndRegisterCode2ComeThroughGetTargetString()
+        {
+            Assert.Equal(MachineCode, RegisterHelper.GetTargetString("abcdefgabcdedefabcdefg"));
+            Assert.Equal(MachineCode, RegisterHelper.GetMachineCode());
+
+            RegisterHelper.RegisterInfo = new RegisterInfo { CustomerCode = "ABCDEFGHIJ", VerificationCode = "123456", MachineCode = MachineCode };
+            Assert.Equal(RegisterHelper.GetTargetString("ABC123DEFGH235045A073DEFC04BA2350A073EFC04BA9"), RegisterHelper.GetRegisterCode2());
+            Assert.Equal("2785-B941-34EE-1023", RegisterHelper.GetRegisterCode2());
+        }
+
+        [Fact]
+        public void NoServerAtTheAddressGivesTheNetworkError()
+        {
+            // renledor's setting points the serial-number service at 127.0.0.1 on a closed port.
+            renledor.Properties.Settings.Default["renledor_RegisterService_Register"] = "http://127.0.0.1:1/Register.asmx";
+            RegisterHelper.RegisterInfo = new RegisterInfo
+            {
+                CustomerCode = "ABCDEFGHIJ", VerificationCode = "123456", MachineCode = MachineCode,
+                CName = "张三", CTelephone = "010-12345678", CEmail = "a@example.com", CQQ = "10000", CSheng = "北京", CShi = "北京"
+            };
+            string got = null;
+            var done = new ManualResetEvent(false);
+            RegisterCodeGot handler = code => { got = code; done.Set(); };
+            RegisterHelper.CodeGot += handler;
+            try
+            {
+                RegisterHelper.GetRegisterCode();
+                Assert.True(done.WaitOne(30000));
+            }
+            finally
+            {
+                RegisterHelper.CodeGot -= handler;
+            }
+            Assert.Equal("网络连接错误!", got);
+        }
+    }
+}
