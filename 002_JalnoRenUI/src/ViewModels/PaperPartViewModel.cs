@@ -3,6 +3,7 @@ namespace JalnoRen.UI.ViewModels
     #region using
 
     using System;
+    using System.Windows.Media;
 
     using JalnoRen.Model;
     using JalnoRen.Db;
@@ -114,6 +115,22 @@ namespace JalnoRen.UI.ViewModels
             {
                 _part.Title = value;
                 this.RaisePropertyChanged(() => Title);
+            }
+        }
+
+        public string DisplayName
+        {
+            get
+            {
+                return Title;
+            }
+        }
+
+        public Brush DisplayColor
+        {
+            get
+            {
+                return new SolidColorBrush(Colors.Black);
             }
         }
 

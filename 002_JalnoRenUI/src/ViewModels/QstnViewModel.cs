@@ -71,6 +71,16 @@ namespace JalnoRen.UI.ViewModels
             get { return string.Format("第{0}题", QstnNo); }
         }
 
+        public string DisplayName
+        {
+            get { return Title; }
+        }
+
+        public Brush DisplayColor
+        {
+            get { return BackgroundColor; }
+        }
+
         /// <summary>
         /// Before submit the colour is gray if selected and white otherwise. After submit it is
         /// green for correct and red for wrong, with the darker shade when selected.

@@ -20,11 +20,11 @@ namespace JalnoRen.UI.ViewModels
     {
         public event EventHandler<SelectedCourseEventArgs> SelectCourceCompleted;
 
-        private ObservableCollection<ProgramViewModel> _examLibraries = new ObservableCollection<ProgramViewModel>();
+        private ObservableCollection<ProgramHomeViewModel> _examLibraries = new ObservableCollection<ProgramHomeViewModel>();
         private ObservableCollection<CourseModel> _examCourses = new ObservableCollection<CourseModel>();
         public Action CloseDialogEvent;
 
-        public ProgramCategoryTreeViewModel Tree { get; set; }
+        public ProgramSelectionViewModel Tree { get; set; }
 
         public String Title { get { return Constants.FavoriteSelectionTitle; } }
 
@@ -41,7 +41,7 @@ namespace JalnoRen.UI.ViewModels
         {
             _root = UIHelper.LoadProgramCategory();
 
-            Tree = new ProgramCategoryTreeViewModel(_root);
+            Tree = new ProgramSelectionViewModel(_root, new List<Guid>());
 
             ExamLibraries = Tree.Children[0].Programs;
 
@@ -108,13 +108,13 @@ namespace JalnoRen.UI.ViewModels
         #region private Members
         private ICommand _setFavoriteProgramsCommand;
         private ICommand _selectCourseCommand;
-        private ProgramViewModel _selectedExam;
+        private ProgramHomeViewModel _selectedExam;
         private CourseModel _seletedCourse;
         private ProgramCategoryModel _root;
         #endregion // private Members
 
         #region public Properties
-        public ProgramViewModel SelectedExam
+        public ProgramHomeViewModel SelectedExam
         {
             get
             {
@@ -160,7 +160,7 @@ namespace JalnoRen.UI.ViewModels
             }
         }
 
-        public ObservableCollection<ProgramViewModel> ExamLibraries
+        public ObservableCollection<ProgramHomeViewModel> ExamLibraries
         {
             get
             {

@@ -5,7 +5,7 @@ using JalnoRen.UI.Client;
 
 namespace JalnoRen.UI.ViewModels
 {
-    public class ProgramViewModel : ViewModelBase
+    public class ProgramHomeViewModel : ViewModelBase
     {
         private ProgramModel _program;
         private bool _isSelected;
@@ -14,13 +14,28 @@ namespace JalnoRen.UI.ViewModels
         /// <summary>
         /// program must not be null, because UID and Name read from it without checks.
         /// </summary>
-        public ProgramViewModel(ProgramModel program, bool isSelected = false)
+        public ProgramHomeViewModel(ProgramModel program, bool isSelected = false)
         {
             _program = program;
             _isSelected = isSelected;
             // Taken once here, so a different main window view model assigned to UIGlobal later is
             // not seen by this instance.
             _mainVM = UIGlobal.MainWindowViewModel;
+        }
+
+        /// <summary>
+        /// One favourite program on the home page, with a course card for each of its courses. It
+        /// is built on a worker thread, so it does no UI work.
+        /// </summary>
+        public ProgramHomeViewModel(ProgramModel program, MainWindowViewModel mainVM)
+            : this(program)
+        {
+            _mainVM = mainVM;
+            Courses = new List<CourseViewModel>();
+            foreach (LTCourseModel lt in program.Courses)
+            {
+                Courses.Add(new CourseViewModel(ResMgr.GetCourse(lt.CourseUID), lt.UID, lt.Name, program));
+            }
         }
         /// <summary>
         /// ID of the model wrapped by this view model.
@@ -61,9 +76,9 @@ namespace JalnoRen.UI.ViewModels
             set { _program.Name=value; }
         }
         /// <summary>
-        /// Not set by the constructor, so it stays null until a caller assigns it.
+        /// Filled by the home-page constructor; the program-tree constructor leaves it null.
         /// </summary>
-        public List<LTCourseModel> Courses
+        public List<CourseViewModel> Courses
         {
             get;
             set;

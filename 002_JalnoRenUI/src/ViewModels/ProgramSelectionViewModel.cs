@@ -6,32 +6,32 @@ using System.Collections.ObjectModel;
 
 namespace JalnoRen.UI.ViewModels
 {
-    public class ProgramCategoryTreeViewModel : ViewModelBase
+    public class ProgramSelectionViewModel : ViewModelBase
     {
-        private ObservableCollection<ProgramCategoryTreeViewModel> _children;
-        private ObservableCollection<ProgramViewModel> _programs;
+        private ObservableCollection<ProgramSelectionViewModel> _children;
+        private ObservableCollection<ProgramHomeViewModel> _programs;
         private ProgramCategoryModel _node;
 
-        public ProgramCategoryTreeViewModel(ProgramCategoryModel root)
+        public ProgramSelectionViewModel(ProgramCategoryModel root, List<Guid> favourites)
         {
-            _children = new ObservableCollection<ProgramCategoryTreeViewModel>();
-            _programs = new ObservableCollection<ProgramViewModel>();
+            _children = new ObservableCollection<ProgramSelectionViewModel>();
+            _programs = new ObservableCollection<ProgramHomeViewModel>();
 
             _node = root;
             foreach (var item in root.Children)
             {
-                Children.Add(new ProgramCategoryTreeViewModel(item));
+                Children.Add(new ProgramSelectionViewModel(item, favourites));
             }
 
             foreach (var program in root.Programs)
             {
-                bool select = false;
-                ProgramViewModel model = new ProgramViewModel(program,select);
+                bool select = favourites.Contains(program.UID);
+                ProgramHomeViewModel model = new ProgramHomeViewModel(program,select);
                 Programs.Add(model);
             }
         }
 
-        public ObservableCollection<ProgramViewModel> Programs 
+        public ObservableCollection<ProgramHomeViewModel> Programs 
         {
             get { return  _programs;}
             set
@@ -42,7 +42,7 @@ namespace JalnoRen.UI.ViewModels
         }
 
 
-        public ObservableCollection<ProgramCategoryTreeViewModel> Children 
+        public ObservableCollection<ProgramSelectionViewModel> Children 
         {
             get { return _children; }
             set
