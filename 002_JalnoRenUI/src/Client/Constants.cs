@@ -308,6 +308,12 @@ namespace JalnoRen.UI.Client
 
             var yongyou = ConfigurationManager.AppSettings["showyongyou"];
             if (yongyou == "1") ShowYongyou = Visibility.Visible;
+
+            // Optional overrides of the service addresses (e.g. the stand-in stubs/JalnoRenServer).
+            LoginUrl = ConfigurationManager.AppSettings["LoginUrl"] ?? LoginUrl;
+            RegisterUrl = ConfigurationManager.AppSettings["RegisterUrl"] ?? RegisterUrl;
+            DataServiceUrl = ConfigurationManager.AppSettings["DataServiceUrl"] ?? DataServiceUrl;
+            InformationServiceUrl = ConfigurationManager.AppSettings["InformationServiceUrl"] ?? InformationServiceUrl;
         }
     }
 }
