@@ -6,8 +6,15 @@ namespace JalnoRen.Tests
 {
     // RegisterHelper's CodeGot and renledor's Settings are static: tests that use them share this collection.
     [Collection("renledor RegisterHelper")]
-    public class RegisterHelperTests
+    public class RegisterHelperTests : IClassFixture<ServerFixture>
     {
+        private readonly ServerFixture _server;
+
+        public RegisterHelperTests(ServerFixture server)
+        {
+            _server = server;
+        }
+
         // WMI is not there under Mono: HardwareInfo knows neither id, so both fall back to "abcdefg".
         const string MachineCode = "2350-A073-EFC0-4BA9";
 
@@ -22,11 +29,9 @@ namespace JalnoRen.Tests
             Assert.Equal("2785-B941-34EE-1023", RegisterHelper.GetRegisterCode2());
         }
 
-        [Fact]
-        public void NoServerAtTheAddressGivesTheNetworkError()
+        private string RequestRegisterCode(string address)
         {
-            // renledor's setting points the serial-number service at 127.0.0.1 on a closed port.
-            renledor.Properties.Settings.Default["renledor_RegisterService_Register"] = "http://127.0.0.1:1/Register.asmx";
+            renledor.Properties.Settings.Default["renledor_RegisterService_Register"] = address;
             RegisterHelper.RegisterInfo = new RegisterInfo
             {
                 CustomerCode = "ABCDEFGHIJ", VerificationCode = "123456", MachineCode = MachineCode,
@@ -45,7 +50,22 @@ namespace JalnoRen.Tests
             {
                 RegisterHelper.CodeGot -= handler;
             }
-            Assert.Equal("网络连接错误!", got);
+            return got;
+        }
+
+        [Fact]
+        public void TheStandInRefusesTheSerialRequest()
+        {
+            string got = RequestRegisterCode(_server.BaseUrl + "Register.asmx");
+            Assert.Contains("拒绝", got);
+            Assert.Contains(MachineCode, got);
+        }
+
+        [Fact]
+        public void NoServerAtTheAddressGivesTheNetworkError()
+        {
+            // renledor's setting points the serial-number service at 127.0.0.1 on a closed port.
+            Assert.Equal("网络连接错误!", RequestRegisterCode("http://127.0.0.1:1/Register.asmx"));
         }
     }
 }
