@@ -14,7 +14,7 @@ namespace renledor.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
-        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8080/Register.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8733/Register.asmx")]
         public string renledor_RegisterService_Register {
             get {
                 return ((string)(this["renledor_RegisterService_Register"]));
