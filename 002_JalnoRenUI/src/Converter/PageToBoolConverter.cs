@@ -22,6 +22,8 @@ namespace JalnoRen.UI.Converter
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
+            if (false.Equals(value))
+                return Binding.DoNothing;
             if (parameter != null)
             {
                 PageType page =   (PageType)Enum.Parse(typeof(PageType), parameter.ToString());

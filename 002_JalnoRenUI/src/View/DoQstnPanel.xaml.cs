@@ -419,6 +419,7 @@ namespace JalnoRen.UI.View {
 				chk.Margin = new Thickness(10);
 				controlList.Add(chk);
 				chk.Checked += c_Checked;
+				chk.Unchecked += c_Checked;
 			}
 
 		}
@@ -534,10 +535,8 @@ namespace JalnoRen.UI.View {
 				}
 				index++;
 			}
-			// When nothing is checked, the previous answer is kept.
-			if (userAns != "") {
-				_userAnswer = userAns;
-			}
+			// When nothing is checked, the question counts as unanswered again.
+			_userAnswer = userAns != "" ? userAns : null;
 		}
 
 		private void SetSingleChoicesAns() {

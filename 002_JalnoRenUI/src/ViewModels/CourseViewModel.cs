@@ -90,13 +90,23 @@ namespace JalnoRen.UI.ViewModels
 
 
         /// <summary>
-        /// The cast throws InvalidCastException for any other EventArgs type. Both lists are
-        /// cleared and refilled in place, so existing bindings stay attached. _courseStair and
+        /// The cast throws InvalidCastException for any other EventArgs type. Another course's
+        /// change is ignored. A download after activation raises this on a worker thread, so the
+        /// work is passed to the UI thread. Both lists are cleared and refilled in place, so
+        /// existing bindings stay attached. _courseStair, given stairs for the new questions, and
         /// Actived are kept, so the new papers reuse the current stair and activation state.
         /// </summary>
         void ResMgr_CourseChanged(object sender, EventArgs e)
         {
+            if (((CourseChangedEventArgs)e).Course.UID != _course.UID)
+                return;
+            if (!Application.Current.Dispatcher.CheckAccess())
+            {
+                Application.Current.Dispatcher.Invoke(new Action(() => ResMgr_CourseChanged(sender, e)));
+                return;
+            }
             _course = ((CourseChangedEventArgs)e).Course;
+            _courseStair.Init(_course, UIGlobal.UserName);
             PapersA.Clear();
             PapersB.Clear();
             foreach (PaperModel paper in _course.Papers.Where(p => p.Type == Constants.PaperType_Simulation).OrderBy(p => p.OrderNo))

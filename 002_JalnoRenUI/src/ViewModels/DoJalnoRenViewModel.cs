@@ -25,7 +25,11 @@ namespace JalnoRen.UI.ViewModels
             _stair = courseStair.RandomGetStair();
             _actived = actived;
             _courseStair = courseStair;
-            if (_stair == null)
+            if (_trialLimitReached())
+            {
+                _stair = null;
+            }
+            else if (_stair == null)
             {
                 MessageBox.Show("全部题目已经完成");
             }
@@ -219,11 +223,12 @@ namespace JalnoRen.UI.ViewModels
         }
 
         /// <summary>
-        /// Disabled once the question is bookmarked, so Favorite is never called twice for it.
+        /// Disabled once the question is bookmarked, so Favorite is never called twice for it, and
+        /// when no question is drawn.
         /// </summary>
         private bool _canSetFavorite()
         {
-            return !_stair.IsFavorite;
+            return _stair != null && !_stair.IsFavorite;
         }
 
         private void _setFavorite()
@@ -236,11 +241,23 @@ namespace JalnoRen.UI.ViewModels
 
         /// <summary>
         /// Each drawn question can be submitted only once; this also blocks a second count in
-        /// TriedStairs.
+        /// TriedStairs. Nothing can be submitted when no question is drawn.
         /// </summary>
         private bool _canSubmit()
         {
-            return _submited==false;
+            return _stair != null && _submited==false;
+        }
+
+        /// <summary>
+        /// For a course that is not activated, the drill ends after Constants.StairTrialLimit
+        /// submitted questions in this session.
+        /// </summary>
+        private bool _trialLimitReached()
+        {
+            if (_actived || UIGlobal.TriedStairs < Constants.StairTrialLimit)
+                return false;
+            MessageBox.Show(Constants.TriedStairsExccedLimit);
+            return true;
         }
 
         /// <summary>
@@ -277,11 +294,16 @@ namespace JalnoRen.UI.ViewModels
 
         private void _next()
         {
+            if (_trialLimitReached())
+                return;
             _stair=_courseStair.RandomGetStair();
 
+            // With no question left the shown one stays as it was, submitted, and nothing is
+            // raised, so no binding reads the question of a null stair.
             if (_stair == null)
             {
                 MessageBox.Show("您已经完成了全部题目");
+                return;
             }
             // Resetting these flags puts the screen back into answer mode: submit becomes possible
             // again, next does not, and the analysis is hidden.

@@ -27,6 +27,7 @@ namespace JalnoRen.UI.ViewModels
             _papers = new ObservableCollection<PaperStairViewModel>();
 
             _courseStair = courseStair;
+            _courseStair.StairChanged += courseStair_StairChanged;
 
             _tags = new List<string>();
 

@@ -24,6 +24,7 @@ namespace JalnoRen.UI.ViewModels
             _tags = new List<string>();
 
             _courseStair = courseStair;
+            _courseStair.StairChanged += courseStair_StairChanged;
 
             // GroupBy keeps the order in which paper names first appear, and keeps the stair order
             // within each group. A paper with no favourites gets no group.

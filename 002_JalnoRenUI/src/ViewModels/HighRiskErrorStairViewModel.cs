@@ -28,6 +28,7 @@ namespace JalnoRen.UI.ViewModels
             _papers = new ObservableCollection<PaperStairViewModel>();
             _tags = new List<string>();
             _courseStair = courseStair;
+            _courseStair.StairChanged += courseStair_StairChanged;
 
             // Only high-frequency errors are kept, one group per PaperName, in the order each
             // paper first appears. For example, stairs on papers A, A, B give two papers and a

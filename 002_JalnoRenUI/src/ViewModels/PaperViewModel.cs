@@ -90,7 +90,7 @@ namespace JalnoRen.UI.ViewModels
             }
             set
             { titles = value;
-                 RaisePropertyChanged(() => titles);
+                 RaisePropertyChanged(() => Title);
             }
         }
         public int OrderNo 

@@ -21,6 +21,7 @@ namespace JalnoRen.UI.ViewModels
             _papers = new ObservableCollection<PaperStairViewModel>();
             _tags = new List<string>();
             _courseStair = courseStair;
+            _courseStair.StairChanged += courseStair_StairChanged;
 
             // GroupBy keeps paper names in order of first appearance and keeps source order inside
             // each group. With nothing peeked, Papers stays empty and the count reads "（0题）".

@@ -20,6 +20,7 @@ namespace JalnoRen.UI.ViewModels
             _papers=new ObservableCollection<PaperStairViewModel>();
             _tags = new List<string>();
             this._courseStair=courseStair;
+            this._courseStair.StairChanged += courseStair_StairChanged;
             //按试卷分组
             //添加每一个试卷
             var query = from p in this._courseStair.Stairs where p.IsSuggested==true group p by p.PaperName;

@@ -154,6 +154,7 @@ namespace JalnoRen.UI.ViewModels
             _papers = new ObservableCollection<PaperStairViewModel>();
             _tags = new List<string>();
             _courseStair = courseStair;
+            _courseStair.StairChanged += courseStair_StairChanged;
 
             foreach (var group in courseStair.Stairs.Where(p => p.IsErrorAndSuggested).GroupBy(p => p.PaperName))
             {
