@@ -73,6 +73,9 @@ namespace JalnoRen.UI
 				{
 					UpdateHelper.RunUpdatorIfNeeded();
 					RegHelper.RegInit(); 
+					// 第一次使用：先下载课程目录和其中的课程
+					if (!System.IO.File.Exists(System.IO.Path.Combine(FileHelper.AppDataPath, Constants.File_ProgramCategory)))
+						downloadRootPkg();
 					ResMgr.Init(); 
 				}
 				catch (Exception ex)
@@ -119,6 +122,43 @@ namespace JalnoRen.UI
 		void ShowSelectExamCourseView(object sender, EventArgs e)
 		{
 			
+		}
+
+		/// <summary>
+		/// Downloads root.pkg and the courses it names that are not on disk yet, blocking. Any
+		/// failure is rethrown as DownloadRootPkgError, so OnStartup shows it and skips ResMgr.Init.
+		/// </summary>
+		void downloadRootPkg()
+		{
+			try
+			{
+				FileHelper.CreateCourseDirIfNotExists();
+				new RootPkgDownloader().StartDownload();
+				foreach (Guid courseUID in UIHelper.LoadProgramCategory().GetCourseUIDs())
+				{
+					if (!System.IO.File.Exists(FileHelper.GetCourseFileName(courseUID)))
+						new CourseDownloader(courseUID, null, false, false).StartDownload();
+				}
+			}
+			catch (Exception ex)
+			{
+				ResMgr.ErrorMessage = Constants.DownloadRootPkgError;
+				throw new Exception(Constants.DownloadRootPkgError, ex);
+			}
+		}
+
+		/// <summary>
+		/// A user who has not chosen favourite programs yet chooses them now; ProgramSelected
+		/// stores them and marks the user as initialised.
+		/// </summary>
+		void selectProgramsIfNotInited()
+		{
+			if (RegHelper.UserInited(UIGlobal.UserName))
+				return;
+			ProgramSelectionWindow psW = new ProgramSelectionWindow();
+			psW.WindowStartupLocation = WindowStartupLocation.CenterScreen;
+			psW.ProgramSelected += psW_ProgramSelected;
+			psW.ShowDialog();
 		}
 
 		
@@ -186,6 +226,7 @@ namespace JalnoRen.UI
 				UIGlobal.UserToken = "";
 				FileHelper.InitUserFolders(UIGlobal.UserName);
 				ResMgr.InitUserRes();
+				System.Threading.Tasks.Task.Factory.StartNew(InfoMgr.InitInformation);
 
 				PredictWaitWindow initWindow = new PredictWaitWindow();
 				initWindow.WindowStartupLocation = WindowStartupLocation.CenterScreen;
@@ -227,7 +268,7 @@ namespace JalnoRen.UI
 
 				try
 				{
-					RegHelper.UserInited(UIGlobal.UserName);
+					selectProgramsIfNotInited();
 				}
 				catch (Exception ex)
 				{
@@ -292,6 +333,7 @@ namespace JalnoRen.UI
 			UIGlobal.UserToken = e.Token;
 			FileHelper.InitUserFolders(UIGlobal.UserName);
 			ResMgr.InitUserRes();
+			System.Threading.Tasks.Task.Factory.StartNew(InfoMgr.InitInformation);
 
 			PredictWaitWindow initWindow = new PredictWaitWindow();
 			initWindow.WindowStartupLocation = WindowStartupLocation.CenterScreen;
@@ -303,6 +345,7 @@ namespace JalnoRen.UI
 			}, "正在加载程序，请稍候", 20000);
 			initWindow.ShowDialog();
 
+			selectProgramsIfNotInited();
 
 			SelectCourseViewModel model = new SelectCourseViewModel();
 			model.SelectCourceCompleted += model_SelectCourceCompleted;

@@ -27,5 +27,15 @@ namespace JalnoRen.UI
             guideWin.WindowStartupLocation = WindowStartupLocation.CenterScreen;
             guideWin.Show();
         }
+
+        /// <summary>
+        /// A PasswordBox cannot be bound, so its password is handed to LoginViewModel.Password.
+        /// </summary>
+        private void txbPassword_PasswordChanged(object sender, RoutedEventArgs e)
+        {
+            var model = this.DataContext as JalnoRen.UI.ViewModels.LoginViewModel;
+            if (model != null)
+                model.Password = txbPassword.Password;
+        }
     }
 }

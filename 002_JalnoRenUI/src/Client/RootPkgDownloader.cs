@@ -21,7 +21,7 @@ namespace JalnoRen.UI.Client
         }
 
         /// <summary>
-        /// Blocks the calling thread until root.pkg is downloaded and decompressed. A null URL from
+        /// Blocks the calling thread until root.pkg is downloaded and loaded. A null URL from
         /// the service throws with CannotDownloadCourse.
         /// </summary>
         public void StartDownload()
@@ -39,7 +39,7 @@ namespace JalnoRen.UI.Client
             string fullFileName = FileHelper.AppDataPath + "\\" + fileName;
             Uri serverUri = new Uri(roopUrl);
             client.DownloadFile(serverUri, fullFileName);
-            CourseModel course = FileHelper.LoadAndDecompress<CourseModel>(fullFileName);
+            ProgramCategoryModel root = FileHelper.Load<ProgramCategoryModel>(fullFileName);
         }
     }
 }

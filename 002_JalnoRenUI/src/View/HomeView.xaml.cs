@@ -1,4 +1,6 @@
+using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Documents;
 
 namespace JalnoRen.UI.View
 {
@@ -10,7 +12,8 @@ namespace JalnoRen.UI.View
         #region ctor
 
         /// <summary>
-        /// Only loads the XAML, which holds a single ContentControl named ContentView.
+        /// Only loads the XAML: the left panel, the page switch and the ContentView that shows
+        /// HomeViewModel.CurrentView.
         /// </summary>
         public HomeView()
         {
@@ -18,5 +21,21 @@ namespace JalnoRen.UI.View
         }
 
         #endregion
+
+        /// <summary>
+        /// Opens the link in the user's browser, as OtherStaticView.HyperlinkClick does.
+        /// </summary>
+        private void HyperlinkClick(object sender, RoutedEventArgs e)
+        {
+            var uri = e.OriginalSource as Hyperlink;
+
+            try
+            {
+                System.Diagnostics.Process.Start(uri.NavigateUri.ToString());
+            }
+            catch { }
+
+            e.Handled = true;
+        }
     }
 }

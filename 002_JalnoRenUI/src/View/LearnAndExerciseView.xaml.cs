@@ -12,7 +12,8 @@ namespace JalnoRen.UI.View
     {
         public LearnAndExerciseView()
         {
-            // Builds the ContentView host declared in the XAML, which starts with no content.
+            // Builds the page buttons and the ContentView host, which shows the view model's
+            // CurrentView (empty until a page is chosen).
             InitializeComponent();
         }
     }

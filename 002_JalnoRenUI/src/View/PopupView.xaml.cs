@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Documents;
 using JalnoRen.UI.ViewModels;
 
 
@@ -15,6 +16,22 @@ namespace JalnoRen.UI.View
             this.DataContext = viewModel;
         }
 
+        /// <summary>
+        /// Opens a news or Q&amp;A link in the user's browser, as OtherStaticView.HyperlinkClick
+        /// does.
+        /// </summary>
+        private void HyperlinkClick(object sender, RoutedEventArgs e)
+        {
+            var uri = e.OriginalSource as Hyperlink;
+
+            try
+            {
+                System.Diagnostics.Process.Start(uri.NavigateUri.ToString());
+            }
+            catch { }
+
+            e.Handled = true;
+        }
 
     }
 }

@@ -1,6 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Documents;
 using System.Windows.Media.Animation;
+using JalnoRen.UI.Client;
 
 
 namespace JalnoRen.UI.View
@@ -12,8 +14,32 @@ namespace JalnoRen.UI.View
             InitializeComponent();
         }
 
+        /// <summary>
+        /// Opens the course's QA, video or outline link in the user's browser, as
+        /// OtherStaticView.HyperlinkClick does.
+        /// </summary>
         private void Hyperlink_Click(object sender, RoutedEventArgs e)
         {
+            var uri = e.OriginalSource as Hyperlink;
+
+            try
+            {
+                System.Diagnostics.Process.Start(uri.NavigateUri.ToString());
+            }
+            catch { }
+
+            e.Handled = true;
+        }
+
+        /// <summary>
+        /// A paper button hands its PaperViewModel to UIGlobal.BeginToDoPaper.
+        /// </summary>
+        private void Paper_Click(object sender, RoutedEventArgs e)
+        {
+            if (UIGlobal.BeginToDoPaper != null)
+            {
+                UIGlobal.BeginToDoPaper(((FrameworkElement)sender).DataContext);
+            }
         }
 
     }

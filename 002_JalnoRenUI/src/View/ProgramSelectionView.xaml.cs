@@ -9,7 +9,8 @@ namespace JalnoRen.UI.View
     public partial class ProgramSelectionView 
     {
         /// <summary>
-        /// The base class comes from the XAML root, a UserControl holding an empty Grid.
+        /// The base class comes from the XAML root, a UserControl showing the program tree of its
+        /// ProgramSelectionViewModel, each program with a box to tick.
         /// </summary>
         public ProgramSelectionView()
         {

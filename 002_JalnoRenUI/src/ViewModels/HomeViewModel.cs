@@ -62,10 +62,9 @@ namespace JalnoRen.UI.ViewModels
                 foreach (Guid uid in listGuids)
                 {
                     ProgramModel p = _root.GetProgram(uid);
-                    ProgramHomeViewModel vm = new ProgramHomeViewModel(p, this._parent);
-                    // Only programs found in the tree are added; unknown ids are skipped.
+                    // Only programs found in the tree are built and added; unknown ids are skipped.
                     if (p!=null)
-                        list.Add(vm);
+                        list.Add(new ProgramHomeViewModel(p, this._parent));
                     // Reports once per id, so the collection is shown growing while the loop is
                     // still running.
                     worker.ReportProgress(0);

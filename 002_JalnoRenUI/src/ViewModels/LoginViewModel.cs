@@ -53,7 +53,6 @@ namespace JalnoRen.UI.ViewModels {
                 CryptoLib.ZJCryptoClient zjcc = new CryptoLib.ZJCryptoClient();
                 try {
                     this.resp = lsc.Login(new ZJClaim() { UserName = zjcc.PublicEncrept(UserName), Password =zjcc.PublicEncrept(Password) } );
-                    this.resp = lsc.Login(new ZJClaim() { UserName = zjcc.PublicEncrept(UserName), Password = zjcc.PublicEncrept(Password) });
                     // Only Success and InvalideUser raise UserLogined here; any other response
                     // code ends the attempt without an event.
                     if (this.resp.Code == LoginCode.Success) {

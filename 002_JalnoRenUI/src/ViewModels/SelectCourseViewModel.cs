@@ -147,15 +147,15 @@ namespace JalnoRen.UI.ViewModels
                     course.Name = item.Name;
                     ExamCourses.Add(course);
                 }
-                // Before any course has been chosen, the first course is preselected; otherwise
-                // the global current course is reselected.
-                if (UIGlobal.CurrentCourse==null)
+                // The global current course is reselected from this programme's courses when it
+                // is one of them; otherwise the first course is preselected.
+                if (UIGlobal.CurrentCourse==null || !ExamCourses.Any(c => c.UID == UIGlobal.CurrentCourse.UID))
                 {
                     SeletedCourse = ExamCourses[0];
                 }
                 else
                 {
-                    SeletedCourse = UIGlobal.CurrentCourse;
+                    SeletedCourse = ExamCourses.First(c => c.UID == UIGlobal.CurrentCourse.UID);
                 }
             }
         }
