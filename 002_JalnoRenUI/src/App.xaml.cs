@@ -299,6 +299,9 @@ namespace JalnoRen.UI
 				view.DataContext = model;
 				model.CloseDialogEvent += view.CloseDialog;
 				view.ShowDialog();
+				// model_SelectCourceCompleted has shown a main window of its own by now, so the
+				// placeholder goes; otherwise, hidden, it would keep the process alive.
+				window.Close();
 
 			}
 			catch (Exception ex)
