@@ -59,13 +59,12 @@ namespace JalnoRen.UI.Client
             }
 
             // Runs whatever the outcome. IsActived is recomputed for the course currently shown,
-            // which need not be the one just activated, and the registered view is told to reload
-            // on the UI thread, since it changes collections that views are bound to.
+            // which need not be the one just activated, and the registered view is told to reload.
             Guid courseUID = ResMgr.GetLTCourseUID(UIGlobal.LibraryUID, UIGlobal.CurrentCourse.UID);
             UIGlobal.IsActived = ResMgr.IsResAllowed(UIGlobal.UserName, UIGlobal.MCode, courseUID);
             if (null != UIGlobal.CurrentViewModel)
             {
-                System.Windows.Application.Current.Dispatcher.Invoke(new Action(UIGlobal.CurrentViewModel.OnCourseChanged));
+                UIGlobal.CurrentViewModel.OnCourseChanged();
             }
         }
 

@@ -90,15 +90,12 @@ namespace JalnoRen.UI.ViewModels
 
 
         /// <summary>
-        /// The cast throws InvalidCastException for any other EventArgs type. Only a change of this
-        /// view model's own course (same UID) is taken. Both lists are cleared and refilled in
-        /// place, so existing bindings stay attached. _courseStair and Actived are kept, so the
-        /// new papers reuse the current stair and activation state.
+        /// The cast throws InvalidCastException for any other EventArgs type. Both lists are
+        /// cleared and refilled in place, so existing bindings stay attached. _courseStair and
+        /// Actived are kept, so the new papers reuse the current stair and activation state.
         /// </summary>
         void ResMgr_CourseChanged(object sender, EventArgs e)
         {
-            if (((CourseChangedEventArgs)e).Course.UID != _course.UID)
-                return;
             _course = ((CourseChangedEventArgs)e).Course;
             PapersA.Clear();
             PapersB.Clear();
