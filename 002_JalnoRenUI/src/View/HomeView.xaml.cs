@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Documents;
 
 namespace JalnoRen.UI.View
 {
@@ -27,15 +26,7 @@ namespace JalnoRen.UI.View
         /// </summary>
         private void HyperlinkClick(object sender, RoutedEventArgs e)
         {
-            var uri = e.OriginalSource as Hyperlink;
-
-            try
-            {
-                System.Diagnostics.Process.Start(uri.NavigateUri.ToString());
-            }
-            catch { }
-
-            e.Handled = true;
+            OtherStaticView.OpenLink(e);
         }
     }
 }

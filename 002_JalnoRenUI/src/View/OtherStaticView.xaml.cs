@@ -25,6 +25,14 @@ namespace JalnoRen.UI.View
         /// </summary>
         private void HyperlinkClick(object sender, RoutedEventArgs e)
         {
+            OpenLink(e);
+        }
+
+        /// <summary>
+        /// HyperlinkClick's steps, shared with the other views' link handlers.
+        /// </summary>
+        internal static void OpenLink(RoutedEventArgs e)
+        {
             var uri = e.OriginalSource as Hyperlink;
 
             // Any failure to start the handler is swallowed, so a bad link leaves the view as it

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Documents;
 using System.Windows.Media.Animation;
 using JalnoRen.UI.Client;
 
@@ -20,15 +19,7 @@ namespace JalnoRen.UI.View
         /// </summary>
         private void Hyperlink_Click(object sender, RoutedEventArgs e)
         {
-            var uri = e.OriginalSource as Hyperlink;
-
-            try
-            {
-                System.Diagnostics.Process.Start(uri.NavigateUri.ToString());
-            }
-            catch { }
-
-            e.Handled = true;
+            OtherStaticView.OpenLink(e);
         }
 
         /// <summary>
