@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Ink;
+using System.Windows.Media;
 using System.Windows.Media.Animation;
 
 namespace renledor.Coursewares.Controls
@@ -88,5 +89,7 @@ namespace renledor.Coursewares.Controls
                 icon.AlignWithBottom = value;
             }
         }
+
+        public ImageSource ImageSource { get; set; }
     }
 }

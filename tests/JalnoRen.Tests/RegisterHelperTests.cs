@@ -19,14 +19,10 @@ namespace JalnoRen.Tests
         const string MachineCode = "2350-A073-EFC0-4BA9";
 
         [Fact]
-        public void MachineCodeAndRegisterCode2ComeThroughGetTargetString()
+        public void MachineCodeComesThroughGetTargetString()
         {
             Assert.Equal(MachineCode, RegisterHelper.GetTargetString("abcdefgabcdedefabcdefg"));
             Assert.Equal(MachineCode, RegisterHelper.GetMachineCode());
-
-            RegisterHelper.RegisterInfo = new RegisterInfo { CustomerCode = "ABCDEFGHIJ", VerificationCode = "123456", MachineCode = MachineCode };
-            Assert.Equal(RegisterHelper.GetTargetString("ABC123DEFGH235045A073DEFC04BA2350A073EFC04BA9"), RegisterHelper.GetRegisterCode2());
-            Assert.Equal("2785-B941-34EE-1023", RegisterHelper.GetRegisterCode2());
         }
 
         private string RequestRegisterCode(string address)

@@ -76,7 +76,7 @@ namespace renledor.Controls.Forms {
         /// 计时器Tick方法（每分钟触发一次），控制考试时间进程条和考试放题等操作
         /// </summary>
         void timer_Tick(object sender, EventArgs e) {
-            // Until the limit is reached, each tick adds one minute. After that, every tick
+            // Until the limit is reached, each tick adds one minute; the tick that reaches it
             // goes to TerminateExam(true).
             if (timeCount < ExamTime) {//未到考试时间，进程条显示进度
                 timeCount++;
@@ -84,7 +84,7 @@ namespace renledor.Controls.Forms {
                 txtRemindTime.Text = string.Format("剩余{0}分钟", ExamTime - timeCount);
                 System.Windows.Forms.Application.DoEvents();
             }
-            else {//定时考试已到指定时间，考试结束
+            if (timeCount >= ExamTime) {//定时考试已到指定时间，考试结束
                 TerminateExam(true);
             }
         }
