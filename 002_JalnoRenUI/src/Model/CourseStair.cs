@@ -13,6 +13,7 @@ namespace JalnoRen.UI.Model
     public class CourseStair
     {
         private static readonly Random _random = new Random();
+        private static readonly Dictionary<string, CourseStair> _loaded = new Dictionary<string, CourseStair>();
         private List<Stair> _stairs = new List<Stair>();
 
         public Guid CourseUID { get; private set; }
@@ -52,11 +53,15 @@ namespace JalnoRen.UI.Model
         }
 
         /// <summary>
-        /// The stored progress, or a new one when the user has none yet.
+        /// The stored progress, or a new one when the user has none yet; read once, so every caller
+        /// for the same user and course shares one instance.
         /// </summary>
         public static CourseStair Load(string userName, Guid courseUID)
         {
-            return FileHelper.Load<CourseStair>(FileHelper.GetStairFileName(userName, courseUID)) ?? new CourseStair();
+            string key = userName + "|" + courseUID;
+            if (!_loaded.ContainsKey(key))
+                _loaded[key] = FileHelper.Load<CourseStair>(FileHelper.GetStairFileName(userName, courseUID)) ?? new CourseStair();
+            return _loaded[key];
         }
 
         public void Save(string userName)
