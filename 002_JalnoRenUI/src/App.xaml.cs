@@ -126,7 +126,8 @@ namespace JalnoRen.UI
 
 		/// <summary>
 		/// Downloads root.pkg and the courses it names that are not on disk yet, blocking. Any
-		/// failure is rethrown as DownloadRootPkgError, so OnStartup shows it and skips ResMgr.Init.
+		/// failure removes root.pkg, so the next start does the first start again, and is rethrown
+		/// as DownloadRootPkgError, so OnStartup shows it and skips ResMgr.Init.
 		/// </summary>
 		void downloadRootPkg()
 		{
@@ -143,6 +144,7 @@ namespace JalnoRen.UI
 			catch (Exception ex)
 			{
 				ResMgr.ErrorMessage = Constants.DownloadRootPkgError;
+				System.IO.File.Delete(System.IO.Path.Combine(FileHelper.AppDataPath, Constants.File_ProgramCategory));
 				throw new Exception(Constants.DownloadRootPkgError, ex);
 			}
 		}
