@@ -254,6 +254,7 @@ namespace JalnoRen.UI
 				{
 					// 开始升级，如果用户有数据，开始处理存在的数据
 					CourseUpdator updator = new CourseUpdator();
+					updator.CourseUpdated += (o, updated) => ResMgr.UpdateCourse(updated.Course);
 					updator.UpdateFinished += UpdatorOnUpdateFinished;
 					updator.StartUpdate();
 					// SetFinished runs as soon as StartUpdate returns. Completion is reported
@@ -383,6 +384,7 @@ namespace JalnoRen.UI
 			{
 				// 开始升级，如果用户有数据，开始处理存在的数据
 				CourseUpdator updator = new CourseUpdator();
+				updator.CourseUpdated += (o, updated) => ResMgr.UpdateCourse(updated.Course);
 				updator.UpdateFinished += UpdatorOnUpdateFinished;
 				updator.StartUpdate();
 				updateWindow.SetFinished();
@@ -469,7 +471,8 @@ namespace JalnoRen.UI
 
 		void UpdatorOnUpdateFinished(object sender, CourseUpdateFinishedEventArgs e)
 		{
-
+			if (e.Updated)
+				MessageBox.Show(e.Message);
 		}
 
 

@@ -48,6 +48,7 @@ namespace JalnoRen.UI.Client
                         ProgramCategoryModel root = UIHelper.LoadProgramCategory();
 
                         CourseUpdator updator = new CourseUpdator();
+                        updator.CourseUpdated += (o, updated) => ResMgr.UpdateCourse(updated.Course);
                         updator.UpdateFinished += delegate
                                                       {
                                                           // The new version is stored only when the course

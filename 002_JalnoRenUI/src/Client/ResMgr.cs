@@ -151,7 +151,7 @@ namespace JalnoRen.UI.Client
         }
 
 
-        private static void UpdateCourse(CourseModel course)
+        public static void UpdateCourse(CourseModel course)
         {
             CourseModel old = Courses.FirstOrDefault(p => p.UID == course.UID);
             if (old == null)
