@@ -158,6 +158,8 @@ namespace JalnoRen.UI.Client
                 throw new Exception(Constants.UnkownCourseUpdated);
             Courses.Remove(old);
             Courses.Add(course);
+            if (UIGlobal.CurrentCourse == old)
+                UIGlobal.CurrentCourse = course;
         }
 
 
