@@ -151,13 +151,15 @@ namespace JalnoRen.UI.Client
         }
 
 
-        private static void UpdateCourse(CourseModel course)
+        public static void UpdateCourse(CourseModel course)
         {
             CourseModel old = Courses.FirstOrDefault(p => p.UID == course.UID);
             if (old == null)
                 throw new Exception(Constants.UnkownCourseUpdated);
             Courses.Remove(old);
             Courses.Add(course);
+            if (UIGlobal.CurrentCourse == old)
+                UIGlobal.CurrentCourse = course;
         }
 
 
