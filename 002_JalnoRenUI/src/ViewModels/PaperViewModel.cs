@@ -443,6 +443,16 @@ namespace JalnoRen.UI.ViewModels
             if (PaperSubmited != null) PaperSubmited(this, EventArgs.Empty);
         }
 
+        ICommand _reTryCommand;
+        public ICommand ReTryCommand 
+        {
+            get 
+            {
+                _reTryCommand = _reTryCommand ?? new RelayCommand(p => ReTry(), p => _submited);
+                return _reTryCommand;
+            }
+        }
+
         /// <summary>
         /// Rebuilds every item view model from the models, so earlier answers are dropped, then
         /// returns to the first page. It reads _pages[0] directly, so the paper must yield at least
