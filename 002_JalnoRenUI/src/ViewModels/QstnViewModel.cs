@@ -214,8 +214,9 @@ namespace JalnoRen.UI.ViewModels
             {
                 _selected = value;
                 RaisePropertyChanged(() => IsSelected);
-                // BackgroundColor depends on IsSelected, so it is raised here too.
+                // BackgroundColor and DisplayColor depend on IsSelected, so they are raised here too.
                 RaisePropertyChanged(() => BackgroundColor);
+                RaisePropertyChanged(() => DisplayColor);
             }
         }
 
@@ -360,6 +361,7 @@ namespace JalnoRen.UI.ViewModels
                     _stair.Error();
             }
             RaisePropertyChanged(() => BackgroundColor);
+            RaisePropertyChanged(() => DisplayColor);
             RaisePropertyChanged(() => DoQstnPanelEnabled);
             RaisePropertyChanged(() => ErrorVisibility);
         }
