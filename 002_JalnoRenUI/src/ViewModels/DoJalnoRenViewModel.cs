@@ -234,6 +234,7 @@ namespace JalnoRen.UI.ViewModels
         private void _setFavorite()
         {
             _stair.Favorite();
+            _courseStair.Save(UIGlobal.UserName);
         }
 
 
