@@ -140,7 +140,7 @@ namespace JalnoRen.UI.Client
             wc.DownloadFileAsync(uri, fullPath);
         }
 
-        private static string CurrPath
+        internal static string CurrPath
         {
             get
             {

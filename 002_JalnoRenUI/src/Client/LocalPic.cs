@@ -69,5 +69,13 @@ namespace JalnoRen.UI.Client
             get { return _downloadUrl; }
             set { _downloadUrl = value; }
         }
+
+        /// <summary>
+        /// The file InfoMgr downloads the picture to: PicName in its pic folder.
+        /// </summary>
+        public string PicPath
+        {
+            get { return InfoMgr.CurrPath + PicName; }
+        }
     }
 }

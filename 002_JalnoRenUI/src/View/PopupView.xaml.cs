@@ -16,8 +16,8 @@ namespace JalnoRen.UI.View
         }
 
         /// <summary>
-        /// Opens a news or Q&amp;A link in the user's browser, as OtherStaticView.HyperlinkClick
-        /// does.
+        /// Opens a news, picture, Q&amp;A or second-level entry's link in the user's browser, as
+        /// OtherStaticView.HyperlinkClick does.
         /// </summary>
         private void HyperlinkClick(object sender, RoutedEventArgs e)
         {

@@ -5,13 +5,14 @@ using JalnoRen.UI.Client;
 namespace JalnoRen.UI.ViewModels
 {
     /// <summary>
-    /// 资讯窗口：InfoMgr 已加载的频道，以及所选频道的新闻、问答和其他资讯（一级后跟其二级）。
+    /// 资讯窗口：InfoMgr 已加载的频道，以及所选频道的新闻、图片、问答和其他资讯（一级后跟其二级）。
     /// </summary>
     public class PopupViewModel : ViewModelBase
     {
         private ObservableCollection<ChannelViewModel> _channels;
         private ChannelViewModel _selectedChannel;
         private ObservableCollection<NewsViewModel> _news = new ObservableCollection<NewsViewModel>();
+        private ObservableCollection<LocalPic> _pics = new ObservableCollection<LocalPic>();
         private ObservableCollection<QAViewModel> _qas = new ObservableCollection<QAViewModel>();
         private ObservableCollection<IOtherInfo> _otherInfos = new ObservableCollection<IOtherInfo>();
 
@@ -42,11 +43,12 @@ namespace JalnoRen.UI.ViewModels
         }
 
         /// <summary>
-        /// Refills News, QAs and OtherInfos with the selected channel's items.
+        /// Refills News, Pics, QAs and OtherInfos with the selected channel's items.
         /// </summary>
         private void OnSelectedChannelChanged()
         {
             _news.Clear();
+            _pics.Clear();
             _qas.Clear();
             _otherInfos.Clear();
             if (_selectedChannel == null)
@@ -55,6 +57,8 @@ namespace JalnoRen.UI.ViewModels
             var uid = _selectedChannel.Channel.Uid;
             foreach (var news in InfoMgr.ListNews.Where(n => n.ChannelUid == uid))
                 _news.Add(new NewsViewModel(news));
+            foreach (var pic in InfoMgr.ListPic.Where(p => p.ChannelUid == uid))
+                _pics.Add(pic);
             foreach (var qa in InfoMgr.ListQA.Where(q => q.ChannelUid == uid))
                 _qas.Add(new QAViewModel(qa));
             foreach (var c1 in InfoMgr.ListInfoC1.Where(c => c.ChannelUid == uid))
@@ -68,6 +72,11 @@ namespace JalnoRen.UI.ViewModels
         public ObservableCollection<NewsViewModel> News
         {
             get { return _news; }
+        }
+
+        public ObservableCollection<LocalPic> Pics
+        {
+            get { return _pics; }
         }
 
         public ObservableCollection<QAViewModel> QAs
