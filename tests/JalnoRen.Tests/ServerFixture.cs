@@ -11,7 +11,8 @@ namespace JalnoRen.Tests
 {
     /// <summary>
     /// Runs the stand-in server (mono JalnoRenServer.exe DATA_FOLDER PORT) on a free loopback port
-    /// over a temporary data folder holding one account, alice/secret; kills it at the end.
+    /// over a temporary copy of the sample data folder stubs/JalnoRenServer/data (tests write to
+    /// it); kills it at the end.
     /// </summary>
     public class ServerFixture : IDisposable
     {
@@ -22,10 +23,17 @@ namespace JalnoRen.Tests
 
         public ServerFixture()
         {
+            // tests/JalnoRen.Tests/bin/CONFIGURATION/net48 -> stubs/JalnoRenServer
+            string dir = Path.GetDirectoryName(new Uri(typeof(ServerFixture).Assembly.CodeBase).LocalPath);
+            string server = Path.GetFullPath(Path.Combine(dir, "..", "..", "..", "..", "..", "stubs", "JalnoRenServer"));
+            string data = Path.Combine(server, "data");
             Folder = Path.Combine(Path.GetTempPath(), "JalnoRenServer-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(Path.Combine(Folder, "courses"));
-            Directory.CreateDirectory(Path.Combine(Folder, "trial"));
-            File.WriteAllText(Path.Combine(Folder, "accounts.txt"), "alice\tsecret\n");
+            foreach (string file in Directory.GetFiles(data, "*", SearchOption.AllDirectories))
+            {
+                string copy = Folder + file.Substring(data.Length);
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
 
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -33,10 +41,7 @@ namespace JalnoRen.Tests
             probe.Stop();
             BaseUrl = "http://127.0.0.1:" + port + "/";
 
-            // tests/JalnoRen.Tests/bin/CONFIGURATION/net48 -> stubs/JalnoRenServer/bin/CONFIGURATION/net48
-            string dir = Path.GetDirectoryName(new Uri(typeof(ServerFixture).Assembly.CodeBase).LocalPath);
-            string exe = Path.GetFullPath(Path.Combine(dir, "..", "..", "..", "..", "..", "stubs", "JalnoRenServer", "bin",
-                Path.GetFileName(Path.GetDirectoryName(dir)), "net48", "JalnoRenServer.exe"));
+            string exe = Path.Combine(server, "bin", Path.GetFileName(Path.GetDirectoryName(dir)), "net48", "JalnoRenServer.exe");
             _server = Process.Start(new ProcessStartInfo("mono", string.Format("\"{0}\" \"{1}\" {2}", exe, Folder, port))
             {
                 UseShellExecute = false,
@@ -53,17 +58,6 @@ namespace JalnoRen.Tests
             {
                 Dispose();
                 throw new InvalidOperationException("JalnoRenServer did not start: " + exe);
-            }
-        }
-
-        /// <summary>
-        /// Stores a course under the data folder as FileHelper.SaveAndCompress does (GZip + BinaryFormatter).
-        /// </summary>
-        public void StoreCourse(string subFolder, Guid uid, object course)
-        {
-            using (var stream = new GZipStream(File.Create(Path.Combine(Folder, subFolder, uid.ToString("N") + ".crs")), CompressionMode.Compress))
-            {
-                new BinaryFormatter().Serialize(stream, course);
             }
         }
 

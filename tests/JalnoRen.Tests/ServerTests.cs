@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.ServiceModel;
 using System.Text;
 using CryptoLib;
@@ -51,12 +52,12 @@ namespace JalnoRen.Tests
         }
 
         [Fact]
-        public void LoginAcceptsOnlyTheAccountsPassword()
+        public void LoginAcceptsOnlyTheSampleAccountsPassword()
         {
-            LoginResponse response = Login("alice", "secret");
+            LoginResponse response = Login("student", "123456");
             Assert.Equal(LoginCode.Success, response.Code);
             Assert.False(string.IsNullOrEmpty(response.TokenString));
-            Assert.Equal(LoginCode.InvalideUser, Login("alice", "wrong").Code);
+            Assert.Equal(LoginCode.InvalideUser, Login("student", "wrong").Code);
         }
 
         [Fact]
@@ -72,30 +73,30 @@ namespace JalnoRen.Tests
         [Fact]
         public void ActivationIsRefused()
         {
-            ActivationResponse response = DataService().Activate(new ActivationRequest { MCode = "MC01", SN = "SN-0001", TokenString = Login("alice", "secret").TokenString });
+            ActivationResponse response = DataService().Activate(new ActivationRequest { MCode = "MC01", SN = "SN-0001", TokenString = Login("student", "123456").TokenString });
             Assert.NotEqual(ActivationCode.Success, response.Code);
             Assert.False(string.IsNullOrEmpty(response.Message));
         }
 
         [Fact]
-        public void CourseDownloadsAndNeedsUpdateOnlyForAnotherVersion()
+        public void RootPkgLoadsAndEveryCourseItListsDownloadsAndNeedsUpdateOnlyForAnotherVersion()
         {
-            var course = new CourseModel { UID = Guid.NewGuid(), Name = "会计基础", VersionUID = Guid.NewGuid() };
-            _server.StoreCourse("courses", course.UID, course);
-            _server.StoreCourse("trial", course.UID, new CourseModel { UID = course.UID, Name = "会计基础（试用）", VersionUID = course.VersionUID });
             DataServiceClient client = DataService();
             var web = new WebClient();
 
-            // As CourseDownloader: the URL, "//", then FileHelper.GuidToCourseFileName's name.
-            string fileName = course.UID.ToString("N") + ".crs";
-            CourseModel full = ServerFixture.Decompress<CourseModel>(web.DownloadData(new Uri(client.GetCourseDownloadUrl(course.UID, false) + "//" + fileName)));
-            Assert.Equal(new object[] { course.UID, "会计基础", course.VersionUID }, new object[] { full.UID, full.Name, full.VersionUID });
-            CourseModel trial = ServerFixture.Decompress<CourseModel>(web.DownloadData(new Uri(client.GetCourseDownloadUrl(course.UID, true) + "//" + fileName)));
-            Assert.Equal("会计基础（试用）", trial.Name);
-
-            Assert.False(client.NeedUpdate(course.UID, course.VersionUID));
-            _server.StoreCourse("courses", course.UID, new CourseModel { UID = course.UID, Name = course.Name, VersionUID = Guid.NewGuid() });
-            Assert.True(client.NeedUpdate(course.UID, course.VersionUID));
+            // As RootPkgDownloader: root.pkg is read as FileHelper.Load does (BinaryFormatter, no GZip).
+            ProgramCategoryModel root = (ProgramCategoryModel)new BinaryFormatter().Deserialize(new MemoryStream(web.DownloadData(new Uri(client.GetRootPkgUrl()))));
+            Assert.NotEmpty(root.GetCourseUIDs());
+            foreach (Guid uid in root.GetCourseUIDs())
+            {
+                // As CourseDownloader: the URL, "//", then FileHelper.GuidToCourseFileName's name.
+                string fileName = uid.ToString("N") + ".crs";
+                CourseModel full = ServerFixture.Decompress<CourseModel>(web.DownloadData(new Uri(client.GetCourseDownloadUrl(uid, false) + "//" + fileName)));
+                Assert.Equal(uid, full.UID);
+                Assert.Equal(uid, ServerFixture.Decompress<CourseModel>(web.DownloadData(new Uri(client.GetCourseDownloadUrl(uid, true) + "//" + fileName))).UID);
+                Assert.False(client.NeedUpdate(uid, full.VersionUID));
+                Assert.True(client.NeedUpdate(uid, Guid.NewGuid()));
+            }
         }
 
         [Fact]
