@@ -91,8 +91,9 @@ namespace JalnoRenServer
         }
 
         /// <summary>
-        /// RegisterData (JSON) in, RegisterResponse out: a new name is added to accounts.txt, a name
-        /// already there is refused.
+        /// RegisterData (JSON) in, RegisterResponse out: a new name is added to accounts.txt; an empty
+        /// name or password, a confirmation (passWord2) that differs and a name already there are
+        /// refused.
         /// </summary>
         private static string Register(string folder, string body)
         {
@@ -100,7 +101,17 @@ namespace JalnoRenServer
             RegisterData data = serializer.Deserialize<RegisterData>(body);
             string accounts = Path.Combine(folder, "accounts.txt");
             var response = new RegisterResponse();
-            if (File.ReadAllLines(accounts).Any(l => l.Split('\t')[0] == data.userName))
+            if (string.IsNullOrEmpty(data.userName) || string.IsNullOrEmpty(data.passWord))
+            {
+                response.StatusCode = 2;
+                response.StatusDescription = "请输入用户名和密码";
+            }
+            else if (data.passWord2 != data.passWord)
+            {
+                response.StatusCode = 3;
+                response.StatusDescription = "两次输入的密码不一致";
+            }
+            else if (File.ReadAllLines(accounts).Any(l => l.Split('\t')[0] == data.userName))
             {
                 response.StatusCode = 1;
                 response.StatusDescription = string.Format("用户名“{0}”已经在使用", data.userName);

@@ -37,10 +37,10 @@ namespace JalnoRen.Tests
             return client.Login(new ZJClaim { UserName = zjcc.PublicEncrept(userName), Password = zjcc.PublicEncrept(password) });
         }
 
-        private RegisterResponse Register(string userName, string password)
+        private RegisterResponse Register(string userName, string password, string confirmation)
         {
             // As RegisterDialogViewModel.OnRegister sends it.
-            string req = JsonHelper.Serialize(new RegisterData { userName = userName, passWord = password, passWord2 = password, email = "bob@example.com", Phone = "10000" });
+            string req = JsonHelper.Serialize(new RegisterData { userName = userName, passWord = password, passWord2 = confirmation, email = "bob@example.com", Phone = "10000" });
             var http = new LTHttpWebRequest();
             http.Create(_server.BaseUrl + "Account/Regist");
             return JsonHelper.Deserialize<RegisterResponse>(http.WritePostAndGetResponse(Encoding.UTF8, req, "application/Json"));
@@ -61,10 +61,13 @@ namespace JalnoRen.Tests
         }
 
         [Fact]
-        public void RegistrationTakesANewNameOnceAndTheAccountLogsIn()
+        public void RegistrationRefusesADifferingConfirmationAndTakesANewNameOnce()
         {
-            Assert.Equal(0, Register("bob", "pw1").StatusCode);
-            RegisterResponse again = Register("bob", "pw2");
+            RegisterResponse differing = Register("bob", "pw1", "pw2");
+            Assert.NotEqual(0, differing.StatusCode);
+            Assert.False(string.IsNullOrEmpty(differing.StatusDescription));
+            Assert.Equal(0, Register("bob", "pw1", "pw1").StatusCode);
+            RegisterResponse again = Register("bob", "pw2", "pw2");
             Assert.NotEqual(0, again.StatusCode);
             Assert.False(string.IsNullOrEmpty(again.StatusDescription));
             Assert.Equal(LoginCode.Success, Login("bob", "pw1").Code);
