@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.ServiceModel;
 using System.Text;
 using CryptoLib;
@@ -36,10 +37,10 @@ namespace JalnoRen.Tests
             return client.Login(new ZJClaim { UserName = zjcc.PublicEncrept(userName), Password = zjcc.PublicEncrept(password) });
         }
 
-        private RegisterResponse Register(string userName, string password)
+        private RegisterResponse Register(string userName, string password, string confirmation)
         {
             // As RegisterDialogViewModel.OnRegister sends it.
-            string req = JsonHelper.Serialize(new RegisterData { userName = userName, passWord = password, passWord2 = password, email = "bob@example.com", Phone = "10000" });
+            string req = JsonHelper.Serialize(new RegisterData { userName = userName, passWord = password, passWord2 = confirmation, email = "bob@example.com", Phone = "10000" });
             var http = new LTHttpWebRequest();
             http.Create(_server.BaseUrl + "Account/Regist");
             return JsonHelper.Deserialize<RegisterResponse>(http.WritePostAndGetResponse(Encoding.UTF8, req, "application/Json"));
@@ -51,19 +52,22 @@ namespace JalnoRen.Tests
         }
 
         [Fact]
-        public void LoginAcceptsOnlyTheAccountsPassword()
+        public void LoginAcceptsOnlyTheSampleAccountsPassword()
         {
-            LoginResponse response = Login("alice", "secret");
+            LoginResponse response = Login("student", "123456");
             Assert.Equal(LoginCode.Success, response.Code);
             Assert.False(string.IsNullOrEmpty(response.TokenString));
-            Assert.Equal(LoginCode.InvalideUser, Login("alice", "wrong").Code);
+            Assert.Equal(LoginCode.InvalideUser, Login("student", "wrong").Code);
         }
 
         [Fact]
-        public void RegistrationTakesANewNameOnceAndTheAccountLogsIn()
+        public void RegistrationRefusesADifferingConfirmationAndTakesANewNameOnce()
         {
-            Assert.Equal(0, Register("bob", "pw1").StatusCode);
-            RegisterResponse again = Register("bob", "pw2");
+            RegisterResponse differing = Register("bob", "pw1", "pw2");
+            Assert.NotEqual(0, differing.StatusCode);
+            Assert.False(string.IsNullOrEmpty(differing.StatusDescription));
+            Assert.Equal(0, Register("bob", "pw1", "pw1").StatusCode);
+            RegisterResponse again = Register("bob", "pw2", "pw2");
             Assert.NotEqual(0, again.StatusCode);
             Assert.False(string.IsNullOrEmpty(again.StatusDescription));
             Assert.Equal(LoginCode.Success, Login("bob", "pw1").Code);
@@ -72,30 +76,30 @@ namespace JalnoRen.Tests
         [Fact]
         public void ActivationIsRefused()
         {
-            ActivationResponse response = DataService().Activate(new ActivationRequest { MCode = "MC01", SN = "SN-0001", TokenString = Login("alice", "secret").TokenString });
+            ActivationResponse response = DataService().Activate(new ActivationRequest { MCode = "MC01", SN = "SN-0001", TokenString = Login("student", "123456").TokenString });
             Assert.NotEqual(ActivationCode.Success, response.Code);
             Assert.False(string.IsNullOrEmpty(response.Message));
         }
 
         [Fact]
-        public void CourseDownloadsAndNeedsUpdateOnlyForAnotherVersion()
+        public void RootPkgLoadsAndEveryCourseItListsDownloadsAndNeedsUpdateOnlyForAnotherVersion()
         {
-            var course = new CourseModel { UID = Guid.NewGuid(), Name = "会计基础", VersionUID = Guid.NewGuid() };
-            _server.StoreCourse("courses", course.UID, course);
-            _server.StoreCourse("trial", course.UID, new CourseModel { UID = course.UID, Name = "会计基础（试用）", VersionUID = course.VersionUID });
             DataServiceClient client = DataService();
             var web = new WebClient();
 
-            // As CourseDownloader: the URL, "//", then FileHelper.GuidToCourseFileName's name.
-            string fileName = course.UID.ToString("N") + ".crs";
-            CourseModel full = ServerFixture.Decompress<CourseModel>(web.DownloadData(new Uri(client.GetCourseDownloadUrl(course.UID, false) + "//" + fileName)));
-            Assert.Equal(new object[] { course.UID, "会计基础", course.VersionUID }, new object[] { full.UID, full.Name, full.VersionUID });
-            CourseModel trial = ServerFixture.Decompress<CourseModel>(web.DownloadData(new Uri(client.GetCourseDownloadUrl(course.UID, true) + "//" + fileName)));
-            Assert.Equal("会计基础（试用）", trial.Name);
-
-            Assert.False(client.NeedUpdate(course.UID, course.VersionUID));
-            _server.StoreCourse("courses", course.UID, new CourseModel { UID = course.UID, Name = course.Name, VersionUID = Guid.NewGuid() });
-            Assert.True(client.NeedUpdate(course.UID, course.VersionUID));
+            // As RootPkgDownloader: root.pkg is read as FileHelper.Load does (BinaryFormatter, no GZip).
+            ProgramCategoryModel root = (ProgramCategoryModel)new BinaryFormatter().Deserialize(new MemoryStream(web.DownloadData(new Uri(client.GetRootPkgUrl()))));
+            Assert.NotEmpty(root.GetCourseUIDs());
+            foreach (Guid uid in root.GetCourseUIDs())
+            {
+                // As CourseDownloader: the URL, "//", then FileHelper.GuidToCourseFileName's name.
+                string fileName = uid.ToString("N") + ".crs";
+                CourseModel full = ServerFixture.Decompress<CourseModel>(web.DownloadData(new Uri(client.GetCourseDownloadUrl(uid, false) + "//" + fileName)));
+                Assert.Equal(uid, full.UID);
+                Assert.Equal(uid, ServerFixture.Decompress<CourseModel>(web.DownloadData(new Uri(client.GetCourseDownloadUrl(uid, true) + "//" + fileName))).UID);
+                Assert.False(client.NeedUpdate(uid, full.VersionUID));
+                Assert.True(client.NeedUpdate(uid, Guid.NewGuid()));
+            }
         }
 
         [Fact]
