@@ -48,14 +48,22 @@ namespace JalnoRen.UI.Client
             {
                 // The remote path is the returned URL, then "//", then the name from
                 // GuidToCourseFileName. The local target comes from GetCourseFileName.
-                webClient.DownloadFileAsync(new Uri(url + "//" + downloadFunName), downloadFileName);
+                // The handler is attached first: a small file can complete before this call returns.
                 webClient.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(WebClientOnDownloadFileCompleted);
+                webClient.DownloadFileAsync(new Uri(url + "//" + downloadFunName), downloadFileName);
             }
             else
             {
                 // Download exceptions here reach the caller, and no CourseDownloaded event is
                 // raised for them.
-                webClient.DownloadFile(new Uri(url + "//" + downloadFunName), downloadFileName);
+                try
+                {
+                    webClient.DownloadFile(new Uri(url + "//" + downloadFunName), downloadFileName);
+                }
+                finally
+                {
+                    webClient.Dispose();
+                }
 
                 JalnoRen.Model.CourseModel course = FileHelper.LoadAndDecompress<JalnoRen.Model.CourseModel>(downloadFileName);
 
@@ -65,6 +73,7 @@ namespace JalnoRen.UI.Client
 
         private void WebClientOnDownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
+            ((WebClient)sender).Dispose();
             // On failure the event still fires, with success false and a null course. An inner
             // exception's message is appended after "|".
             if (e.Error == null)
