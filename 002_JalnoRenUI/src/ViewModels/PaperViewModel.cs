@@ -89,8 +89,9 @@ namespace JalnoRen.UI.ViewModels
                 }
             }
             set
-            { titles = value;
+            { _paper.Title = value;
                  RaisePropertyChanged(() => Title);
+                 RaisePropertyChanged(() => DisplayName);
             }
         }
         public int OrderNo 
