@@ -74,13 +74,13 @@ namespace JalnoRen.UI
                 }
             }
             // Every panel is reset to Teal, then the current one is marked, cycling the highlight.
-            i++;
             foreach (var item in mainPanel.Children)
             {
                 (item as StackPanel).Background = Brushes.Teal;
             }
             (mainPanel.Children[i] as StackPanel).Background = Brushes.Turquoise;
-            if (i == 7)
+            i++;
+            if (i == mainPanel.Children.Count)
                 i = 0;
         }
 
