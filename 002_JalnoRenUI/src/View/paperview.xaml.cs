@@ -15,6 +15,7 @@ namespace JalnoRen.UI.View
     {
         DispatcherTimer timer = null;
         private DateTime startTime;
+        private bool _paperSubmited = false;
         /// <summary>
         /// Elapsed time is counted from construction, not from Loaded, so any time before the view
         /// is shown is included.
@@ -32,6 +33,7 @@ namespace JalnoRen.UI.View
             timer.Start();
             Label currPaperArchItem = new Label();
             this.Loaded += new RoutedEventHandler(PaperView_Loaded);
+            this.Unloaded += new RoutedEventHandler(PaperView_Unloaded);
             // The a1–a16 markers are shown only for exam type 会计电算化 in 模拟考场 mode. For that type
             // with any other mode, neither inner branch runs and the markers keep their XAML
             // setting.
@@ -109,11 +111,23 @@ namespace JalnoRen.UI.View
         {
             (this.DataContext as ViewModels.PaperViewModel).DisplayChanged += new EventHandler(PaperView_DisplayChanged);
             (this.DataContext as ViewModels.PaperViewModel).PaperSubmited += new EventHandler(PaperView_PaperSubmited);
+            // Shown again after Unloaded: the clock runs on unless the paper was submitted.
+            if (!_paperSubmited) timer.Start();
+        }
+
+        /// <summary>
+        /// A running timer is held by the dispatcher and would keep the view alive after it is
+        /// left or closed, so it stops here; Loaded starts it again.
+        /// </summary>
+        private void PaperView_Unloaded(object sender, RoutedEventArgs e)
+        {
+            timer.Stop();
         }
 
         void PaperView_PaperSubmited(object sender, EventArgs e)
         {
             // Freezes the elapsed-time display at the moment the paper is submitted.
+            _paperSubmited = true;
             timer.Stop();
         }
 
