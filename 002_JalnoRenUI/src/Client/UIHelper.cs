@@ -163,8 +163,8 @@ namespace JalnoRen.UI.Client
                 if (File.Exists(acePath))
                 {
                     exePath = acePath;
-                    // Only this branch uses the install folder itself as the working directory.
-                    // The other two use the AppData folder "1".
+                    // Each branch uses the folder of the executable it found as the working
+                    // directory.
                     exeStrPath = aceFolderPath;
                 }
                 else if (File.Exists(path3))
@@ -175,7 +175,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
@@ -255,7 +255,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
@@ -330,7 +330,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
@@ -401,7 +401,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
@@ -472,7 +472,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
@@ -543,7 +543,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
@@ -614,7 +614,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
@@ -685,7 +685,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
@@ -756,7 +756,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
@@ -828,7 +828,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
@@ -899,7 +899,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
@@ -970,7 +970,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
@@ -1041,7 +1041,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
@@ -1112,7 +1112,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
@@ -1184,7 +1184,7 @@ namespace JalnoRen.UI.Client
                 else if (File.Exists(acePath2))
                 {
                     exePath = acePath2;
-                    exeStrPath = folderPath;
+                    exeStrPath = aceFolderPath2;
                 }
 
 
