@@ -63,7 +63,7 @@ namespace JalnoRen.UI.ViewModels {
                     }
                 }
                 catch (Exception ex) {
-                    NLog.LogManager.GetCurrentClassLogger().Warn(UserName, ex.Message + "\r\n" + ex.StackTrace);
+                    NLog.LogManager.GetCurrentClassLogger().Warn("{0}: {1}", UserName, ex.Message + "\r\n" + ex.StackTrace);
                     System.Windows.MessageBox.Show(ex.Message);
                     if (ex.InnerException != null) {
                         System.Windows.MessageBox.Show(ex.InnerException.Message);
