@@ -33,13 +33,15 @@ namespace JalnoRen.UI.Client
                 throw new Exception(Constants.CannotDownloadCourse);
             }
 
-            WebClient client = new WebClient();
-            string fileName = "root.pkg";
-            // Overwrites any earlier root.pkg in the app data folder.
-            string fullFileName = FileHelper.AppDataPath + "\\" + fileName;
-            Uri serverUri = new Uri(roopUrl);
-            client.DownloadFile(serverUri, fullFileName);
-            ProgramCategoryModel root = FileHelper.Load<ProgramCategoryModel>(fullFileName);
+            using (WebClient client = new WebClient())
+            {
+                string fileName = "root.pkg";
+                // Overwrites any earlier root.pkg in the app data folder.
+                string fullFileName = FileHelper.AppDataPath + "\\" + fileName;
+                Uri serverUri = new Uri(roopUrl);
+                client.DownloadFile(serverUri, fullFileName);
+                ProgramCategoryModel root = FileHelper.Load<ProgramCategoryModel>(fullFileName);
+            }
         }
     }
 }
