@@ -74,6 +74,7 @@ namespace JalnoRen.UI.Client
             var regBase = Registry.CurrentUser.CreateSubKey(RegBaseAddress);
             if (regBase == null) throw new InvalidOperationException(Constants.CannotLoadBaseReg);
             regBase.SetValue(Constants.RegVersionNumber, versionNumber);
+            regBase.Close();
         }
         public static int GetVersion()
         {
@@ -82,6 +83,7 @@ namespace JalnoRen.UI.Client
             var regBase = Registry.CurrentUser.OpenSubKey(RegBaseAddress);
             if (regBase == null) throw new InvalidOperationException(Constants.CannotLoadBaseReg);
             var o = regBase.GetValue(Constants.RegVersionNumber);
+            regBase.Close();
             var i = 0;
             if (o != null)
             {
@@ -96,12 +98,14 @@ namespace JalnoRen.UI.Client
             var regBase = Registry.CurrentUser.CreateSubKey(RegBaseAddress);
             if (regBase == null) throw new InvalidOperationException(Constants.CannotLoadBaseReg);
             regBase.SetValue(Constants.RegPaperVersionNumber, paperVersionNumber);
+            regBase.Close();
         }
         public static int GetPaperVersion()
         {
             var regBase = Registry.CurrentUser.OpenSubKey(RegBaseAddress);
             if (regBase == null) throw new InvalidOperationException(Constants.CannotLoadBaseReg);
             var o = regBase.GetValue(Constants.RegPaperVersionNumber);
+            regBase.Close();
             var i = 0;
             if (o != null) { i = (int)o; }
             return i;
@@ -180,6 +184,10 @@ namespace JalnoRen.UI.Client
             catch (Exception)
             {
                 throw new Exception(Constants.ErrorWhenReadRegistry);
+            }
+            finally
+            {
+                baseReg.Close();
             }
 
             // Versions only move up. Stored values below the constants are raised, and higher ones
