@@ -47,8 +47,8 @@ namespace JalnoRen.UI.ViewModels
         #endregion
 
         /// <summary>
-        /// Loads favourite programs on a background thread. An empty sequence reports no progress,
-        /// so the current collection is left as it is and is not cleared.
+        /// Loads favourite programs on a background thread. A last report after the loop hands over
+        /// the whole list, so an empty sequence clears the current collection.
         /// </summary>
         void _loadFavorite(IEnumerable<Guid> listGuids)
         {
@@ -66,20 +66,21 @@ namespace JalnoRen.UI.ViewModels
                     if (p!=null)
                         list.Add(new ProgramHomeViewModel(p, this._parent));
                     // Reports once per id, so the collection is shown growing while the loop is
-                    // still running.
-                    worker.ReportProgress(0);
+                    // still running. Each report carries a copy, as the worker keeps adding to list.
+                    worker.ReportProgress(0, list.ToArray());
 
                 }
+                worker.ReportProgress(0, list.ToArray());
             };
 
             worker.WorkerReportsProgress = true;
             // ProgressChanged runs on the thread that created the worker, so ObservableCollection
-            // changes happen there. Each report clears and re-adds the whole list gathered so far,
-            // so no item is added twice.
+            // changes happen there. Each report clears and re-adds the copy of the list gathered so
+            // far, so no item is added twice.
             worker.ProgressChanged += delegate(object o, ProgressChangedEventArgs args)
             {
                 this.programCollection.Clear();
-                foreach (ProgramHomeViewModel vm in list)
+                foreach (ProgramHomeViewModel vm in (ProgramHomeViewModel[])args.UserState)
                 {
                     this.ProgramCollection.Add(vm);
                 }
