@@ -10,6 +10,12 @@ namespace JalnoRen.UI
     public class RichTextBoxHelper : DependencyObject
     {
         /// <summary>
+        /// Set while the box writes its own text back, so the callback keeps the document shown.
+        /// </summary>
+        [System.ThreadStatic]
+        private static bool _writingBack;
+
+        /// <summary>
         /// Two-way by default, so edits in the box flow back to the bound source without setting
         /// Mode on the binding.
         /// </summary>
@@ -24,6 +30,8 @@ namespace JalnoRen.UI
                     PropertyChangedCallback =
                         (obj, e) =>
                         {
+                            if (_writingBack)
+                                return;
                             // Attaching this to anything but a RichTextBox throws
                             // InvalidCastException.
                             var richTextBox = (RichTextBox)obj;
@@ -52,9 +60,11 @@ namespace JalnoRen.UI
                                         // Saved as XAML and decoded as UTF-8, the same format and
                                         // encoding used for loading.
                                         range.Save(buffer, DataFormats.Xaml);
+                                        _writingBack = true;
                                         SetDocumentXaml(
                                             richTextBox,
                                             Encoding.UTF8.GetString(buffer.ToArray()));
+                                        _writingBack = false;
                                     }
                                 };
                         }
