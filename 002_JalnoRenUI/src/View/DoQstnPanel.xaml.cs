@@ -231,6 +231,10 @@ namespace JalnoRen.UI.View {
 			}
 			else {
 				string lAns = _userAnswer.Trim().ToLower();
+				// Checks from the previous answer are cleared first, so only the new letters stay.
+				foreach (var ctrl in controlList) {
+					((CheckBox)ctrl).IsChecked = false;
+				}
 				if (!string.IsNullOrEmpty(lAns)) {
 					foreach (var ch in lAns) {
 						// Each letter maps to its position. "ac" gives indexes 0 and 2, so A and C
@@ -257,7 +261,7 @@ namespace JalnoRen.UI.View {
 				}
 			}
 			else {
-				string lAns = _userAnswer.ToLower();
+				string lAns = _userAnswer.ToLower().Trim();
 				if (!string.IsNullOrEmpty(lAns)) {
 					// Only the first character after trimming is used. "b" selects index 1.
 					var index = lAns.ToLower().Trim()[0] - 'a';
