@@ -148,10 +148,11 @@ namespace JalnoRen.UI.ViewModels
                     ExamCourses.Add(course);
                 }
                 // The global current course is reselected from this programme's courses when it
-                // is one of them; otherwise the first course is preselected.
+                // is one of them; otherwise the first course is preselected, or none when the
+                // programme has no course.
                 if (UIGlobal.CurrentCourse==null || !ExamCourses.Any(c => c.UID == UIGlobal.CurrentCourse.UID))
                 {
-                    SeletedCourse = ExamCourses[0];
+                    SeletedCourse = ExamCourses.FirstOrDefault();
                 }
                 else
                 {
