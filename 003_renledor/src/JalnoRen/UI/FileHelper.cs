@@ -3,6 +3,8 @@ using System.IO;
 using System.Reflection.Emit;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using JalnoRen.UI;
 using JalnoRen.UI.Client;
@@ -101,6 +103,7 @@ namespace JalnoRen.UI
                 using (var compressedStream = new System.IO.Compression.GZipStream(fileStream, System.IO.Compression.CompressionMode.Decompress))
                 {
                     var bf = new BinaryFormatter();
+                    bf.Binder = new ModelBinder();
                     var T_obj = (T)bf.Deserialize(compressedStream);
                     return T_obj;
                 }
@@ -133,6 +136,7 @@ namespace JalnoRen.UI
             {
                 fileStream = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.None);
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new ModelBinder();
                 var T_obj = (T)bf.Deserialize(fileStream);
                 fileStream.Close();
                 return T_obj;
@@ -227,6 +231,47 @@ namespace JalnoRen.UI
             return Path.Combine(GetUserDataFolder(userName), GuidToStairFileName(courseUID));
         }
         #endregion
+
+        /// <summary>
+        /// 反序列化时只放行本程序自己的类型（课程、目录、进度）及其用到的List和Guid，其它类型一律拒绝
+        /// </summary>
+        private sealed class ModelBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, ResolveAssembly, null, false);
+                if (type == null || !IsAllowed(type))
+                {
+                    throw new SerializationException("不允许反序列化的类型：" + typeName + ", " + assemblyName);
+                }
+                return type;
+            }
+
+            /// <summary>
+            /// 只在本程序集和mscorlib中查找类型，不加载其它程序集
+            /// </summary>
+            private static System.Reflection.Assembly ResolveAssembly(System.Reflection.AssemblyName name)
+            {
+                if (name.Name == typeof(ModelBinder).Assembly.GetName().Name)
+                {
+                    return typeof(ModelBinder).Assembly;
+                }
+                if (name.Name == typeof(object).Assembly.GetName().Name)
+                {
+                    return typeof(object).Assembly;
+                }
+                return null;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsGenericType)
+                {
+                    return type.GetGenericTypeDefinition() == typeof(List<>) && IsAllowed(type.GetGenericArguments()[0]);
+                }
+                return type.Assembly == typeof(ModelBinder).Assembly || type == typeof(Guid);
+            }
+        }
     }
 
 
