@@ -120,10 +120,11 @@ namespace JalnoRen.UI
         /// </summary>
         public static void Save<T>(T obj, string fileName)
         {
-            Stream fileStream = File.Open(fileName, FileMode.Create, FileAccess.Write, FileShare.None);
-            BinaryFormatter bf = new BinaryFormatter();
-            bf.Serialize(fileStream, obj);
-            fileStream.Close();
+            using (Stream fileStream = File.Open(fileName, FileMode.Create, FileAccess.Write, FileShare.None))
+            {
+                BinaryFormatter bf = new BinaryFormatter();
+                bf.Serialize(fileStream, obj);
+            }
         }
 
         /// <summary>
