@@ -95,9 +95,12 @@ namespace renledor.Controls
         {
             string path = System.IO.Path.Combine(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通"), "txt.txt");
             string read = "";
-            using (System.IO.StreamReader sr = new System.IO.StreamReader(path, System.Text.Encoding.GetEncoding("GB2312")))
+            if (System.IO.File.Exists(path))
             {
-                read = sr.ReadToEnd();  
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(path, System.Text.Encoding.GetEncoding("GB2312")))
+                {
+                    read = sr.ReadToEnd();  
+                }
             }
             timer.Stop();
             int aaaaaa = 0;
