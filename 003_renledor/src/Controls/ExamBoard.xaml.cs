@@ -88,8 +88,8 @@ namespace renledor.Controls
 
         /// <summary>
         /// This runs once per Initialize, one second after the timer starts, and stops itself. The
-        /// file holds a 1-based question number; for example "4" resumes at SelectedIndex 3. Empty
-        /// text or 0 keeps the current index.
+        /// file holds a 1-based question number; for example "4" resumes at SelectedIndex 3. A missing
+        /// file, empty text or 0 keeps the index Initialize set, the first question.
         /// </summary>
         void timer_Tick(object sender, EventArgs e)
         {
@@ -160,7 +160,7 @@ namespace renledor.Controls
             //查看原来测试一半，退出，之后又重新考试的题目，然后跳到后面的题做
 
 
-            SelectedIndex = 3;
+            SelectedIndex = 0;
             // Playback waits for the first tick, which picks the resume position and then plays.
             timer.Start();
 
