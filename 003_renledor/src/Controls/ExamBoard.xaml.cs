@@ -232,14 +232,19 @@ namespace renledor.Controls
                     if (this.AutoPlay)
                     {
                         //播放下一题
+                        int index = SelectedIndex;
                         this.PlayCourseware(PlayMode.Next,false);
                         int aaa = 0;
                         // An empty value is written back as "0" without incrementing. Otherwise
-                        // the stored number grows by one per auto-advance.
+                        // the stored number grows by one when the index moved; at the last
+                        // question it stays.
                         if (JalnoRen.UI.Client.globla.userx != "")
                         {
                             aaa = Convert.ToInt32(JalnoRen.UI.Client.globla.userx);
-                            aaa++;
+                            if (SelectedIndex != index)
+                            {
+                                aaa++;
+                            }
                         }
                         JalnoRen.UI.Client.globla.userx = aaa.ToString();
                     }

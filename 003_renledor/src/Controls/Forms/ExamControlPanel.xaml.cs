@@ -340,7 +340,10 @@ namespace renledor.Controls.Forms {
             int idx = 0;
             idx = Convert.ToInt32(globla.userx);
             
-            idx++;
+            // At the last question Next does not move, so the number stays.
+            if (ExamBoard.SelectedIndex < ExamBoard.TestSubjects.Count - 1) {
+                idx++;
+            }
             globla.userx = idx.ToString();
             ExamBoard.PlayCoureware(PlayMode.Next);
         }
