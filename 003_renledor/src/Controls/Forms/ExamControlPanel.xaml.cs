@@ -296,6 +296,8 @@ namespace renledor.Controls.Forms {
         public void TerminateExam(bool timeEnd) {
             // At timeout only an OK notice is shown, so the submission cannot be cancelled.
             if (timeEnd) {
+                //提示框打开期间计时器不再触发交卷
+                timer.Stop();
                 System.Windows.MessageBox.Show("考试时间到！单击“确定”按钮交卷。", "结束考试", MessageBoxButton.OK, MessageBoxImage.Asterisk);
             }
             else if (ExamBoard.ViewdSubjectIndex.Count < ExamBoard.TestSubjects.Count //未浏览全部的题目
