@@ -307,6 +307,11 @@ namespace renledor.Controls.Forms {
                 }
             }
 
+            // A hand-in question left open past the limit: the tick has already handed in.
+            if (!timeEnd && timeCount >= ExamTime) {
+                return;
+            }
+
             //计时器无须再计时，需要先停掉
             timer.Stop();
 
