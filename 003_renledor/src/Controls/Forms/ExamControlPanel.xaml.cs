@@ -326,7 +326,7 @@ namespace renledor.Controls.Forms {
                 // The timer starts whenever the window becomes visible. timeCount is not reset
                 // here.
                 timer.Start();
-                txtRemindTime.Text = string.Format("剩余{0}分钟", ExamTime);
+                txtRemindTime.Text = string.Format("剩余{0}分钟", ExamTime - timeCount);
             }
         }
 
