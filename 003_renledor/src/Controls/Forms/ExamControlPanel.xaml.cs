@@ -131,7 +131,9 @@ namespace renledor.Controls.Forms {
         /// 启动考生成绩查看程序
         /// </summary>
         private void btnStudentInfo_Click(object sender, RoutedEventArgs e) {
-            StartAECApp();
+            if (!StartAECApp()) {
+                System.Windows.MessageBox.Show("未能启动考生成绩查看程序。", Properties.Resources.AppTitle, MessageBoxButton.OK, MessageBoxImage.Error);
+            }
         }
 
         /// <summary>
