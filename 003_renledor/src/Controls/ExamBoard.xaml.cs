@@ -88,16 +88,19 @@ namespace renledor.Controls
 
         /// <summary>
         /// This runs once per Initialize, one second after the timer starts, and stops itself. The
-        /// file holds a 1-based question number; for example "4" resumes at SelectedIndex 3. Empty
-        /// text or 0 keeps the current index.
+        /// file holds a 1-based question number; for example "4" resumes at SelectedIndex 3. A missing
+        /// file, empty text or 0 keeps the index Initialize set, the first question.
         /// </summary>
         void timer_Tick(object sender, EventArgs e)
         {
             string path = System.IO.Path.Combine(System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通"), "txt.txt");
             string read = "";
-            using (System.IO.StreamReader sr = new System.IO.StreamReader(path, System.Text.Encoding.GetEncoding("GB2312")))
+            if (System.IO.File.Exists(path))
             {
-                read = sr.ReadToEnd();  
+                using (System.IO.StreamReader sr = new System.IO.StreamReader(path, System.Text.Encoding.GetEncoding("GB2312")))
+                {
+                    read = sr.ReadToEnd();  
+                }
             }
             timer.Stop();
             int aaaaaa = 0;
@@ -157,7 +160,7 @@ namespace renledor.Controls
             //查看原来测试一半，退出，之后又重新考试的题目，然后跳到后面的题做
 
 
-            SelectedIndex = 3;
+            SelectedIndex = 0;
             // Playback waits for the first tick, which picks the resume position and then plays.
             timer.Start();
 
@@ -229,14 +232,19 @@ namespace renledor.Controls
                     if (this.AutoPlay)
                     {
                         //播放下一题
+                        int index = SelectedIndex;
                         this.PlayCourseware(PlayMode.Next,false);
                         int aaa = 0;
                         // An empty value is written back as "0" without incrementing. Otherwise
-                        // the stored number grows by one per auto-advance.
+                        // the stored number grows by one when the index moved; at the last
+                        // question it stays.
                         if (JalnoRen.UI.Client.globla.userx != "")
                         {
                             aaa = Convert.ToInt32(JalnoRen.UI.Client.globla.userx);
-                            aaa++;
+                            if (SelectedIndex != index)
+                            {
+                                aaa++;
+                            }
                         }
                         JalnoRen.UI.Client.globla.userx = aaa.ToString();
                     }

@@ -131,7 +131,9 @@ namespace renledor.Controls.Forms {
         /// 启动考生成绩查看程序
         /// </summary>
         private void btnStudentInfo_Click(object sender, RoutedEventArgs e) {
-            StartAECApp();
+            if (!StartAECApp()) {
+                System.Windows.MessageBox.Show("未能启动考生成绩查看程序。", Properties.Resources.AppTitle, MessageBoxButton.OK, MessageBoxImage.Error);
+            }
         }
 
         /// <summary>
@@ -296,6 +298,8 @@ namespace renledor.Controls.Forms {
         public void TerminateExam(bool timeEnd) {
             // At timeout only an OK notice is shown, so the submission cannot be cancelled.
             if (timeEnd) {
+                //提示框打开期间计时器不再触发交卷
+                timer.Stop();
                 System.Windows.MessageBox.Show("考试时间到！单击“确定”按钮交卷。", "结束考试", MessageBoxButton.OK, MessageBoxImage.Asterisk);
             }
             else if (ExamBoard.ViewdSubjectIndex.Count < ExamBoard.TestSubjects.Count //未浏览全部的题目
@@ -303,6 +307,11 @@ namespace renledor.Controls.Forms {
                 if (System.Windows.MessageBox.Show("您还有题目未浏览或状态为标识，您确定要交卷吗？", "结束考试", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No) {
                     return;
                 }
+            }
+
+            // A hand-in question left open past the limit: the tick has already handed in.
+            if (!timeEnd && timeCount >= ExamTime) {
+                return;
             }
 
             //计时器无须再计时，需要先停掉
@@ -319,7 +328,7 @@ namespace renledor.Controls.Forms {
                 // The timer starts whenever the window becomes visible. timeCount is not reset
                 // here.
                 timer.Start();
-                txtRemindTime.Text = string.Format("剩余{0}分钟", ExamTime);
+                txtRemindTime.Text = string.Format("剩余{0}分钟", ExamTime - timeCount);
             }
         }
 
@@ -340,7 +349,10 @@ namespace renledor.Controls.Forms {
             int idx = 0;
             idx = Convert.ToInt32(globla.userx);
             
-            idx++;
+            // At the last question Next does not move, so the number stays.
+            if (ExamBoard.SelectedIndex < ExamBoard.TestSubjects.Count - 1) {
+                idx++;
+            }
             globla.userx = idx.ToString();
             ExamBoard.PlayCoureware(PlayMode.Next);
         }
