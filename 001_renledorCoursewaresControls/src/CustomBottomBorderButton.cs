@@ -64,7 +64,7 @@ public class CustomBottomBorderButton : CustomBaseButton
         if (_contentHost != null && _contentHost.Content != null
             && _contentHost.Visibility == System.Windows.Visibility.Collapsed)
             _contentHost.Visibility = System.Windows.Visibility.Visible;
-        else
+        else if (_contentHost != null)
             _contentHost.Visibility = System.Windows.Visibility.Collapsed;
         // Click is raised after the toggle, so handlers see the new visibility.
         OnClick();

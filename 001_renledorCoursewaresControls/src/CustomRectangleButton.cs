@@ -41,7 +41,7 @@ public class CustomRectangleButton : CustomBaseButton
             if (gotfocus)
                 _contentHost.Visibility = System.Windows.Visibility.Visible;
         }
-        else
+        else if (_contentHost != null)
         {
             _contentHost.Visibility = System.Windows.Visibility.Collapsed;
         }
@@ -101,7 +101,7 @@ public class CustomRectangleButton : CustomBaseButton
         if (_contentHost != null && _contentHost.Content != null
             && _contentHost.Visibility == System.Windows.Visibility.Collapsed)
             _contentHost.Visibility = System.Windows.Visibility.Visible;
-        else
+        else if (_contentHost != null)
             _contentHost.Visibility = System.Windows.Visibility.Collapsed;
     }
 }
