@@ -56,7 +56,9 @@ namespace renledor.Coursewares.Controls
 
         private void _header_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            OnClick();
+            // MouseUp comes for every button; only the left one clicks, the right one opens the menu.
+            if (e.ChangedButton == MouseButton.Left)
+                OnClick();
         }
 
         private void _header_MouseDown(object sender, MouseButtonEventArgs e)
