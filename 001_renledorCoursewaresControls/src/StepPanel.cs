@@ -143,6 +143,8 @@ namespace renledor.Coursewares.Controls
 
         protected virtual void OnStepFinished()
         {
+            // A step finished early must not be finished again by its pending delay.
+            timer.Stop();
             if (StepFinished != null) StepFinished(this, new EventArgs());
         }
 
@@ -239,6 +241,8 @@ namespace renledor.Coursewares.Controls
         public virtual void Hide()
         {
             Visibility = Visibility.Collapsed;
+            // Initialize starts the delay again when the step is shown.
+            timer.Stop();
         }
 
         public virtual void StepFinishedByManual()
