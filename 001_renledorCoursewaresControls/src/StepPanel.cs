@@ -162,6 +162,8 @@ namespace renledor.Coursewares.Controls
             get { return _finishButton; }
             set
             {
+                if (_finishButton != null)
+                    _finishButton.Click -= _finishButton_Click;
                 _finishButton = value;
                 if (_finishButton != null)
                 {
