@@ -24,6 +24,11 @@ namespace renledor.Coursewares.Controls
             get { return _helpControl; }
             set
             {
+                if (_helpControl != null)
+                {
+                    _helpControl.HelpButtonClicked -= new EventHandler(_helpControl_HelpButtonClicked);
+                    _helpControl.ReDoButtonClicked -= new EventHandler(_helpControl_ReDoButtonClicked);
+                }
                 _helpControl = value;
 
                 if (_helpControl != null)

@@ -33,6 +33,11 @@ namespace renledor.Coursewares.Controls.StepPanels
             get { return _helpControl; }
             set
             {
+                if (_helpControl != null)
+                {
+                    _helpControl.HelpButtonClicked -= new EventHandler(_helpControl_HelpButtonClicked);
+                    _helpControl.ReDoButtonClicked -= new EventHandler(_helpControl_ReDoButtonClicked);
+                }
                 _helpControl = value;
                 if (_helpControl != null)
                 {
@@ -103,6 +108,9 @@ namespace renledor.Coursewares.Controls.StepPanels
 
         void _helpControl_HelpButtonClicked(object sender, EventArgs e)
         {
+            if (StepBranchs.Count <= 0 || currentBranch >= StepBranchs.Count)
+                return;
+
             StepPanelManager stepPanelManager = StepBranchs[currentBranch];
 
             // Shows nothing once CurrentStep has moved past the last panel.
