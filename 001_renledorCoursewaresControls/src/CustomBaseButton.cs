@@ -71,7 +71,7 @@ namespace renledor.Coursewares.Controls
 
         protected void OnClick()
         {
-            if (Click != null) Click(null, new EventArgs());
+            if (Click != null) Click(this, new EventArgs());
             // On a cancel button, Click handlers run first, followed by Cancel carrying
             // CancelStep.
             if (CancelButton) OnCancel();
