@@ -25,7 +25,7 @@ namespace renledor.Coursewares.Controls
                 // The marker is replaced on every read, so the stored text keeps it. Every
                 // occurrence of the substring "break" becomes a CRLF line break, even inside a
                 // longer word.
-                return _tips.Replace("break", "\r\n"); }
+                return _tips == null ? null : _tips.Replace("break", "\r\n"); }
             set { _tips = value; }
         }
 
