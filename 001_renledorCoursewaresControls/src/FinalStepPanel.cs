@@ -207,6 +207,8 @@ namespace renledor.Coursewares.Controls
         public void Hide()
         {
             this.Visibility = Visibility.Collapsed;
+            // A restart within the one-second delay must not raise the old StepFinished.
+            this.timer.Stop();
         }
     }
 
