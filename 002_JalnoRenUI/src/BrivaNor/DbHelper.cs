@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
@@ -23,6 +24,14 @@ namespace BrivaNor
         StreamReader sr;
         StreamWriter sw;
 
+        /// <summary>
+        /// 连接字符串，取自 App.config 的 connectionStrings 中名为 ShowYouOne 的一项
+        /// </summary>
+        static string ConnectionString
+        {
+            get { return ConfigurationManager.ConnectionStrings["ShowYouOne"].ConnectionString; }
+        }
+
         public void OpenConnection()
         {
             CheckConnection();
@@ -40,7 +49,7 @@ namespace BrivaNor
             {
                 try
                 {
-                    conn.ConnectionString = "data source=203.0.113.10;initial catalog=ShowYouOne;user id=sa;password=<password>";
+                    conn.ConnectionString = ConnectionString;
                     comm.Connection = conn;
                     conn.Open();
                 }
@@ -93,7 +102,7 @@ namespace BrivaNor
         {
             DataTable dt = new DataTable();
 
-            string connstr = "data source=203.0.113.10;initial catalog=ShowYouOne;user id=sa;password=<password>";
+            string connstr = ConnectionString;
 
 
             // Fill opens the closed connection and closes it again. The using blocks dispose the
@@ -127,7 +136,7 @@ namespace BrivaNor
         public int MysqlExecute(string sql)
         {
             int i = 0;
-            string connstr = "data source=203.0.113.10;initial catalog=ShowYouOne;user id=sa;password=<password>";
+            string connstr = ConnectionString;
             conn = new SqlConnection(connstr);
             conn.Open();
             // The statement runs in its own transaction. Any exception rolls it back and returns
@@ -162,7 +171,7 @@ namespace BrivaNor
         {
             try
             {
-                string connstr = "data source=203.0.113.10;initial catalog=ShowYouOne;user id=sa;password=<password>";
+                string connstr = ConnectionString;
                 conn = new SqlConnection(connstr);
                 conn.Open();
                 SqlCommand myCommand = new SqlCommand(sql, conn);
