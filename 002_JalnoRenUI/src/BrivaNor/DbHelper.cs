@@ -139,8 +139,8 @@ namespace BrivaNor
             string connstr = ConnectionString;
             conn = new SqlConnection(connstr);
             conn.Open();
-            // The statement runs in its own transaction. Any exception rolls it back and returns
-            // 0, so a result of 0 means either failure or no rows affected.
+            // The statement runs in its own transaction. Any exception rolls it back and is
+            // rethrown, so a result of 0 means no rows affected.
             SqlTransaction trans = conn.BeginTransaction();
             try
             {
@@ -152,7 +152,7 @@ namespace BrivaNor
             catch (Exception)
             {
                 trans.Rollback();
-                return 0;
+                throw;
             }
             finally
             {
@@ -183,7 +183,10 @@ namespace BrivaNor
             }
             catch (Exception ex)
             {
-                // Only the message of the original exception is carried into the new one.
+                // The reader was not handed out, so the connection it would have closed is
+                // closed here. Only the message of the original exception is carried into the
+                // new one.
+                conn.Close();
                 throw new Exception(ex.Message);
             }
         }
