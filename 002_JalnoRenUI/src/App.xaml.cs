@@ -398,12 +398,6 @@ namespace JalnoRen.UI
 
 			if (ResMgr.InitSuccess == false)
 			{
-				MessageBox.Show(ResMgr.ErrorMessage);
-				return;
-			}
-
-			if (ResMgr.InitSuccess == false)
-			{
 				LogManager.GetCurrentClassLogger().Warn("在初始化的时候发生错误,username -{0}", UIGlobal.UserName);
 				LogManager.GetCurrentClassLogger().Warn(ResMgr.ErrorMessage);
 				MessageBox.Show(ResMgr.ErrorMessage);
