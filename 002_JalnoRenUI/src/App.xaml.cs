@@ -218,6 +218,7 @@ namespace JalnoRen.UI
 		/// </summary>
 		void model_UserTrial(object sender, EventArgs e)
 		{
+			MainWindow window = null;
 			try
 			{
 				UIGlobal.UserName = "rallezo7day_test_" + DateTime.Now.ToString("yyyyMMdd") + UIHelper.GetMCode(); 
@@ -266,7 +267,7 @@ namespace JalnoRen.UI
 				// MainWindow is created before the login window closes. This keeps a window
 				// registered with the application, so under the default OnLastWindowClose mode
 				// closing the login does not end the process.
-				MainWindow window = new MainWindow();
+				window = new MainWindow();
 				this.wLogin.Close();
 
 				try
@@ -318,6 +319,10 @@ namespace JalnoRen.UI
 					MessageBox.Show(ex.InnerException.Message);
 					MessageBox.Show(ex.InnerException.StackTrace); 
 				}
+				// A failure after the placeholder was built must not leave it, hidden, keeping
+				// the process alive.
+				if (window != null)
+					window.Close();
 			}
 		}
 
