@@ -51,6 +51,7 @@ namespace JalnoRen.UI.Client
             ProgramCategoryModel root = UIHelper.LoadProgramCategory();
 
             Courses = new List<CourseModel>();
+            ErrorMessage = "";
             List<Guid> courseUIDs = root.GetCourseUIDs();
             foreach (var courseUID in courseUIDs)
             {
@@ -62,9 +63,10 @@ namespace JalnoRen.UI.Client
                 else
                     Courses.Add(course);
             }
+            // A course file that fails to load does not stop the start: InitSuccess is still set,
+            // and ErrorMessage keeps CannotLoadPartOfCourse so callers can tell.
             InitFinished = true;
             InitSuccess = true;
-            ErrorMessage = "";
 
         }
 
