@@ -135,8 +135,10 @@ namespace JalnoRen.UI.Client
 
             Directory.CreateDirectory(basePath);
             WebClient wc = new WebClient();
-            // The URL must be absolute; a relative or null one throws here.
-            Uri uri = new Uri(url);
+            // A relative or null URL cannot be downloaded; that picture is skipped.
+            Uri uri;
+            if (!Uri.TryCreate(url, UriKind.Absolute, out uri))
+                return;
             wc.DownloadFileAsync(uri, fullPath);
         }
 
