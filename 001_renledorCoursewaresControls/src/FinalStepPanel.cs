@@ -110,34 +110,34 @@ namespace renledor.Coursewares.Controls
             Storyboard storyboard = new Storyboard();
            
         
-            DoubleAnimationUsingKeyFrames animation = new DoubleAnimationUsingKeyFrames();
-            animation.BeginTime = new TimeSpan?(TimeSpan.FromMilliseconds(0));
-            animation.KeyFrames.Add(new SplineDoubleKeyFrame(0, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(0))));
-            animation.KeyFrames.Add(new SplineDoubleKeyFrame(0.8, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(200))));
-            animation.KeyFrames.Add(new SplineDoubleKeyFrame(1, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(300))));
-            ((SplineDoubleKeyFrame)animation.KeyFrames[2]).KeySpline = new KeySpline(0, 1, 1, 1);
-            Storyboard.SetTarget(animation, controlToAnimate);
-            Storyboard.SetTargetProperty(animation, new PropertyPath(UIElement.OpacityProperty));
-            storyboard.Children.Add(animation);
+            DoubleAnimationUsingKeyFrames opacityAnimation = new DoubleAnimationUsingKeyFrames();
+            opacityAnimation.BeginTime = new TimeSpan?(TimeSpan.FromMilliseconds(0));
+            opacityAnimation.KeyFrames.Add(new SplineDoubleKeyFrame(0, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(0))));
+            opacityAnimation.KeyFrames.Add(new SplineDoubleKeyFrame(0.8, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(200))));
+            opacityAnimation.KeyFrames.Add(new SplineDoubleKeyFrame(1, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(300))));
+            ((SplineDoubleKeyFrame)opacityAnimation.KeyFrames[2]).KeySpline = new KeySpline(0, 1, 1, 1);
+            Storyboard.SetTarget(opacityAnimation, controlToAnimate);
+            Storyboard.SetTargetProperty(opacityAnimation, new PropertyPath(UIElement.OpacityProperty));
+            storyboard.Children.Add(opacityAnimation);
 
-            DoubleAnimationUsingKeyFrames animation2 = new DoubleAnimationUsingKeyFrames();
-            animation2.BeginTime = new TimeSpan?(TimeSpan.FromMilliseconds(0));
-            animation2.KeyFrames.Add(new SplineDoubleKeyFrame(0.55, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(0))));
-            animation2.KeyFrames.Add(new SplineDoubleKeyFrame(1.28, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(200))));
-            animation2.KeyFrames.Add(new SplineDoubleKeyFrame(1, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(300))));
-            Storyboard.SetTarget(animation2, controlToAnimate);
+            DoubleAnimationUsingKeyFrames scaleXAnimation = new DoubleAnimationUsingKeyFrames();
+            scaleXAnimation.BeginTime = new TimeSpan?(TimeSpan.FromMilliseconds(0));
+            scaleXAnimation.KeyFrames.Add(new SplineDoubleKeyFrame(0.55, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(0))));
+            scaleXAnimation.KeyFrames.Add(new SplineDoubleKeyFrame(1.28, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(200))));
+            scaleXAnimation.KeyFrames.Add(new SplineDoubleKeyFrame(1, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(300))));
+            Storyboard.SetTarget(scaleXAnimation, controlToAnimate);
             // This path resolves only when RenderTransform is a TransformGroup whose first child
             // is a ScaleTransform.
-            Storyboard.SetTargetProperty(animation2, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[0].(ScaleTransform.ScaleX)",new object[0]));
-            storyboard.Children.Add(animation2);
-            DoubleAnimationUsingKeyFrames animation3 = new DoubleAnimationUsingKeyFrames();
-            animation3.BeginTime = new TimeSpan?(TimeSpan.FromMilliseconds(0));
-            animation3.KeyFrames.Add(new SplineDoubleKeyFrame(0.55, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(0))));
-            animation3.KeyFrames.Add(new SplineDoubleKeyFrame(1.28, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(200))));
-            animation3.KeyFrames.Add(new SplineDoubleKeyFrame(1, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(300))));
-            Storyboard.SetTarget(animation3, controlToAnimate);
-            Storyboard.SetTargetProperty(animation3, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[0].(ScaleTransform.ScaleY)", new object[0]));
-            storyboard.Children.Add(animation3);
+            Storyboard.SetTargetProperty(scaleXAnimation, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[0].(ScaleTransform.ScaleX)",new object[0]));
+            storyboard.Children.Add(scaleXAnimation);
+            DoubleAnimationUsingKeyFrames scaleYAnimation = new DoubleAnimationUsingKeyFrames();
+            scaleYAnimation.BeginTime = new TimeSpan?(TimeSpan.FromMilliseconds(0));
+            scaleYAnimation.KeyFrames.Add(new SplineDoubleKeyFrame(0.55, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(0))));
+            scaleYAnimation.KeyFrames.Add(new SplineDoubleKeyFrame(1.28, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(200))));
+            scaleYAnimation.KeyFrames.Add(new SplineDoubleKeyFrame(1, KeyTime.FromTimeSpan(TimeSpan.FromMilliseconds(300))));
+            Storyboard.SetTarget(scaleYAnimation, controlToAnimate);
+            Storyboard.SetTargetProperty(scaleYAnimation, new PropertyPath("(UIElement.RenderTransform).(TransformGroup.Children)[0].(ScaleTransform.ScaleY)", new object[0]));
+            storyboard.Children.Add(scaleYAnimation);
 
 
             // An existing TransformGroup is kept as it is, so its first child must already be a

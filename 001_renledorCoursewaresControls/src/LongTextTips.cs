@@ -193,11 +193,11 @@ namespace renledor.Coursewares.Controls
             if (parentCanvas != null && parentCanvas.Children.Count > 0)
             {
                 Border border = null;
-                foreach (var eleUIE in parentCanvas.Children)
+                foreach (var child in parentCanvas.Children)
                 {
-                    if (eleUIE is Border)
+                    if (child is Border)
                     {
-                        border = eleUIE as Border;
+                        border = child as Border;
                         // Only Border elements that are direct children of the parent Canvas are
                         // matched. A border fills the first slot whose non-empty name equals its
                         // Name, so if two slots hold the same name the later slot is never filled

@@ -188,11 +188,11 @@ namespace renledor.Coursewares.Controls
                 sb.Begin(border1, true);
                 if (TipsBorder != null)
                 {
-                    Storyboard sb2 = this.Resources["TipsBorderFlash"] as Storyboard;
+                    Storyboard tipsBorderFlash = this.Resources["TipsBorderFlash"] as Storyboard;
                     // The TipsBorderFlash animation has no target in XAML, so it takes the found
                     // border's name here before it begins.
-                    Storyboard.SetTargetName(sb2.Children[0], TipsBorder.Name);
-                    sb2.Begin(TipsBorder, true);
+                    Storyboard.SetTargetName(tipsBorderFlash.Children[0], TipsBorder.Name);
+                    tipsBorderFlash.Begin(TipsBorder, true);
                 }
                 // Skipped in the designer, so the control is not hidden while it is being edited.
                 if (!System.ComponentModel.DesignerProperties.GetIsInDesignMode(new DependencyObject()))
@@ -209,8 +209,8 @@ namespace renledor.Coursewares.Controls
         {
             if (TipsBorder != null)
             {
-                Storyboard sb2 = this.Resources["TipsBorderFlash"] as Storyboard;
-                sb2.Remove(TipsBorder);
+                Storyboard tipsBorderFlash = this.Resources["TipsBorderFlash"] as Storyboard;
+                tipsBorderFlash.Remove(TipsBorder);
             }
         }
 
