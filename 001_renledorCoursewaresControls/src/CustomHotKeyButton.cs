@@ -58,7 +58,7 @@ namespace renledor.Coursewares.Controls
                 if (ParentControl != null && ParentControl.IsVisible)
                 {
                     //判断是否满足按键事件触发条件：修饰键齐全
-                    bool tag = false;
+                    bool modifiersMatch = false;
                     // Every modifier named in ModifierKey must be held, but extra held modifiers
                     // are not rejected. A non-empty value naming none of Alt, Ctrl or Shift never
                     // matches.
@@ -68,35 +68,35 @@ namespace renledor.Coursewares.Controls
                         if (ModifierKey.Contains("Alt"))
                         {
                             if (e.Alt == true)
-                                tag = true;
+                                modifiersMatch = true;
                             else
                                 missing = true;
                         }
                         if (ModifierKey.Contains("Ctrl"))
                         {
                             if (e.Control == true)
-                                tag = true;
+                                modifiersMatch = true;
                             else
                                 missing = true;
                         }
                         if (ModifierKey.Contains("Shift"))
                         {
                             if (e.Shift == true)
-                                tag = true;
+                                modifiersMatch = true;
                             else
                                 missing = true;
                         }
                         if (missing)
-                            tag = false;
+                            modifiersMatch = false;
 
                     }
                     else
                     {
                         // With no ModifierKey, the key matches whatever modifiers are held.
-                        tag = true;
+                        modifiersMatch = true;
                     }
 
-                    if (tag)
+                    if (modifiersMatch)
                     {
                         // "8" is matched through IsNumber8, because that key's Keys name is "D8",
                         // not "8".

@@ -24,7 +24,7 @@ namespace renledor.Coursewares.Controls
         private int itemCount = 4; // default value
         private bool isInDesignMode;
 
-        private double previouY = 0d;
+        private double previousY = 0d;
 
         private double _ItemHeight;
 
@@ -81,30 +81,30 @@ namespace renledor.Coursewares.Controls
         {
             // Clears the strip when the pointer leaves above the Y recorded at the last
             // MouseEnter. Moving upward undoes progress, so the strips must be swept downward.
-            if(e.GetPosition(null).Y < (double) previouY)
+            if(e.GetPosition(null).Y < (double) previousY)
                 (sender as Rectangle).Opacity = 0d;
         }
 
         void rect_MouseEnter(object sender, MouseEventArgs e)
         {
             (sender as Rectangle).Opacity = .25d;
-            previouY = e.GetPosition(null).Y;
+            previousY = e.GetPosition(null).Y;
         }
 
         void CustomMouseOverButton_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            int opacity = 0;
+            int highlightedCount = 0;
             
             foreach (Rectangle rect in (Content as Canvas).Children)
             {
                 // Counts strips still at the exact opacity set in MouseEnter.
                 if (rect.Opacity == .25d)
                 {
-                    opacity++;
+                    highlightedCount++;
                 }
             }
             
-            if (opacity == itemCount)
+            if (highlightedCount == itemCount)
             {
                 // Resets every strip so the next click needs a fresh sweep.
                 foreach (Rectangle rect in (Content as Canvas).Children)
