@@ -154,18 +154,18 @@ namespace renledor.Coursewares.Controls
         }
 
         /// <summary>
-        /// Unlike the folder-kind flags, assigning false here does collapse imgHuan.
+        /// Unlike the folder-kind flags, assigning false here does collapse imgSlide.
         /// </summary>
         public bool ViewSlide
         {
             get
             {
-                return imgHuan.Visibility == Visibility.Visible;
+                return imgSlide.Visibility == Visibility.Visible;
             }
             set
             {
-                if (value) imgHuan.Visibility = Visibility.Visible;
-                else imgHuan.Visibility = Visibility.Collapsed;
+                if (value) imgSlide.Visibility = Visibility.Visible;
+                else imgSlide.Visibility = Visibility.Collapsed;
             }
         }
 
