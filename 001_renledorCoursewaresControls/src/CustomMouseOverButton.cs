@@ -65,7 +65,7 @@ namespace renledor.Coursewares.Controls
                         rect.Opacity = 0;
                     rect.Width = width ;
                     rect.SetValue(Canvas.LeftProperty, 0d);
-                    rect.SetValue(Canvas.TopProperty, (double)(i * ItemHeight));
+                    rect.SetValue(Canvas.TopProperty, i * ItemHeight);
                     rect.Height = ItemHeight;
                     rect.MouseEnter +=new MouseEventHandler(rect_MouseEnter);
                     rect.MouseLeave +=new MouseEventHandler(rect_MouseLeave);
@@ -81,7 +81,7 @@ namespace renledor.Coursewares.Controls
         {
             // Clears the strip when the pointer leaves above the Y recorded at the last
             // MouseEnter. Moving upward undoes progress, so the strips must be swept downward.
-            if(e.GetPosition(null).Y < (double) previousY)
+            if(e.GetPosition(null).Y < previousY)
                 (sender as Rectangle).Opacity = 0d;
         }
 

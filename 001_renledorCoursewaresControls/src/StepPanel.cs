@@ -109,7 +109,7 @@ namespace renledor.Coursewares.Controls
                     ICustomButton cb = Children[i] as ICustomButton;
                     // Cancel buttons are only collected. Their Next flags are never wired, so they
                     // never advance the step.
-                    if (cb.CancelButton) _cancelButtons.Add(Children[i] as ICustomButton);
+                    if (cb.CancelButton) _cancelButtons.Add(cb);
                     else
                     {
                         // Each flag that is set wires its own trigger. Any of them finishes the

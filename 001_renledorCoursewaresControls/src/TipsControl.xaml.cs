@@ -67,8 +67,7 @@ namespace renledor.Coursewares.Controls
                     // The bubble is 250 by 120, so these offsets place it beside the area for the
                     // chosen corner.
                     firstTip.Margin = new Thickness(LeftMargin, TopMargin, 0, 0);
-                    BitmapImage bimg = new BitmapImage(new Uri(imgUrl, UriKind.Relative));
-                    imgSource.Source = bimg;
+                    imgSource.Source = new BitmapImage(new Uri(imgUrl, UriKind.Relative));
                 }
             }
         }
