@@ -173,7 +173,7 @@ namespace renledor.Coursewares.Controls
         public HookEventArgs(uint keyCode)
         {
             this.Key= (System.Windows.Forms.Keys)keyCode;
-			if(keyCode==56)
+			if(Key==System.Windows.Forms.Keys.D8)
 				IsNumber8=true;
 			else
 				IsNumber8=false;
