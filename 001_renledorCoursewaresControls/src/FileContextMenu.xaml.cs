@@ -27,7 +27,7 @@ namespace renledor.Coursewares.Controls {
                 return this.icon.AlignWithBottom;
             }
             set {
-                ( this.icon ).AlignWithBottom = value;
+                this.icon.AlignWithBottom = value;
             }
         }
 
