@@ -103,17 +103,17 @@ namespace renledor.Controls
                 }
             }
             timer.Stop();
-            int aaaaaa = 0;
+            int questionNumber = 0;
 
             if (read != "")
-                aaaaaa = Convert.ToInt32(read);
+                questionNumber = Convert.ToInt32(read);
 
-            if (aaaaaa > 0)
-                SelectedIndex = aaaaaa - 1;
+            if (questionNumber > 0)
+                SelectedIndex = questionNumber - 1;
 
             // The resumed number is stored as text in globla.userx, and each auto-advance in
             // OnCoursewareHelperTestFinished increments it.
-            JalnoRen.UI.Client.globla.userx = aaaaaa.ToString();
+            JalnoRen.UI.Client.globla.userx = questionNumber.ToString();
 
             this.examPanel.Visibility = Visibility.Visible;
             // Without ParentWindow the exam panel is shown, but the control panel stays hidden and
@@ -234,19 +234,19 @@ namespace renledor.Controls
                         //播放下一题
                         int index = SelectedIndex;
                         this.PlayCourseware(PlayMode.Next,false);
-                        int aaa = 0;
+                        int questionNumber = 0;
                         // An empty value is written back as "0" without incrementing. Otherwise
                         // the stored number grows by one when the index moved; at the last
                         // question it stays.
                         if (JalnoRen.UI.Client.globla.userx != "")
                         {
-                            aaa = Convert.ToInt32(JalnoRen.UI.Client.globla.userx);
+                            questionNumber = Convert.ToInt32(JalnoRen.UI.Client.globla.userx);
                             if (SelectedIndex != index)
                             {
-                                aaa++;
+                                questionNumber++;
                             }
                         }
-                        JalnoRen.UI.Client.globla.userx = aaa.ToString();
+                        JalnoRen.UI.Client.globla.userx = questionNumber.ToString();
                     }
                 }
 
