@@ -140,7 +140,7 @@ namespace renledor.Controls
             // BeginInvoke queues the handler on the UI dispatcher, so it may touch controls
             // whatever thread raised the helper event. It also returns without waiting for the
             // message box.
-            Dispatcher.BeginInvoke(new EventHandler<Helper.ExceptionEventArgs>(OnCourswareHelperExceptionOccured), sender, e);
+            Dispatcher.BeginInvoke(new EventHandler<Helper.ExceptionEventArgs>(OnCoursewareHelperExceptionOccured), sender, e);
         }
         /// <summary>
         /// 处理CoursewareHelper_TestFinished事件
@@ -156,7 +156,7 @@ namespace renledor.Controls
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void OnCourswareHelperExceptionOccured(object sender, Helper.ExceptionEventArgs e)
+        private void OnCoursewareHelperExceptionOccured(object sender, Helper.ExceptionEventArgs e)
         {
             MessageBox.Show(e.Exception.Message, Properties.Resources.AppTitle, MessageBoxButton.OK, MessageBoxImage.Error);
         }

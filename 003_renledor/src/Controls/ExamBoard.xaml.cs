@@ -173,7 +173,7 @@ namespace renledor.Controls
         /// <param name="e">事件参数</param>
         private void CoursewareHelper_ExceptionOccured(object sender, Helper.ExceptionEventArgs e)
         {
-            Dispatcher.BeginInvoke(new EventHandler<Helper.ExceptionEventArgs>(OnCourswareHelperExceptionOccured), sender, e);
+            Dispatcher.BeginInvoke(new EventHandler<Helper.ExceptionEventArgs>(OnCoursewareHelperExceptionOccured), sender, e);
         }
         /// <summary>
         /// 处理CoursewareHelper_TestFinished事件
@@ -191,7 +191,7 @@ namespace renledor.Controls
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void OnCourswareHelperExceptionOccured(object sender, Helper.ExceptionEventArgs e)
+        private void OnCoursewareHelperExceptionOccured(object sender, Helper.ExceptionEventArgs e)
         {
             MessageBox.Show(e.Exception.Message, Properties.Resources.AppTitle, MessageBoxButton.OK, MessageBoxImage.Error);
         }
