@@ -123,7 +123,7 @@ namespace renledor.Controls
                 this.ParentWindow.Focus();
                 controlPanel.Owner = this.ParentWindow;
                 controlPanel.Show();
-                PlayCoureware(PlayMode.Play);
+                PlayCourseware(PlayMode.Play);
             }
             
         }
@@ -337,7 +337,7 @@ namespace renledor.Controls
         /// 播放指定的课件
         /// </summary>
         /// <param name="mode">播放方法</param>
-        public void PlayCoureware(PlayMode mode)
+        public void PlayCourseware(PlayMode mode)
         {
             this.PlayCourseware(mode,true);
         }

@@ -235,7 +235,7 @@ namespace renledor.Controls.Forms {
             //重新指定当前题目
             ExamBoard.SelectedIndex = index - 1;
             //重放当前题目
-            ExamBoard.PlayCoureware(PlayMode.Play);
+            ExamBoard.PlayCourseware(PlayMode.Play);
 
             //隐藏当前题目选择器
             selectorPanel.Visibility = Visibility.Hidden;
@@ -333,7 +333,7 @@ namespace renledor.Controls.Forms {
         }
 
         private void btnPrevious_Click(object sender, RoutedEventArgs e) {
-            ExamBoard.PlayCoureware(PlayMode.Previous);
+            ExamBoard.PlayCourseware(PlayMode.Previous);
 
             int idx = 1;
             // globla.userx holds the 1-based question number as a string and is kept from dropping
@@ -354,11 +354,11 @@ namespace renledor.Controls.Forms {
                 idx++;
             }
             globla.userx = idx.ToString();
-            ExamBoard.PlayCoureware(PlayMode.Next);
+            ExamBoard.PlayCourseware(PlayMode.Next);
         }
 
         private void btnReDo_Click(object sender, RoutedEventArgs e) {
-            ExamBoard.PlayCoureware(PlayMode.Play);
+            ExamBoard.PlayCourseware(PlayMode.Play);
         }
 
         private void btnMarkIt_Click(object sender, RoutedEventArgs e) {
