@@ -143,28 +143,28 @@ namespace renledor.Controls.Forms {
             try {
                 var p = new Process();
                 string path = Path.Combine(JalnoRen.UI.FileHelper.ExePath, "14\\renledor.exe");
-                string folder0 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-                string path0 = Path.Combine(folder0, "renledor.exe");
-                string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-                string path1 = Path.Combine(folder, "renledor.exe");
-                var folder3 = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), globla.user + "\\");
-                var path3 = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), globla.user + "\\" + globla.userx + ".exe");
+                string aceFolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
+                string acePath = Path.Combine(aceFolderPath, "renledor.exe");
+                string aceFolderPathX86 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
+                string acePathX86 = Path.Combine(aceFolderPathX86, "renledor.exe");
+                var userFolderPath = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), globla.user + "\\");
+                var userExePath = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), globla.user + "\\" + globla.userx + ".exe");
                 string exepath = "";
                 string folderpath = "";
                 // Lookup order is Program Files, then the per-user application data path, then
                 // Program Files (x86). If none exists, the file name stays empty, Start throws,
                 // and the catch returns false.
-                if (File.Exists(path0)) {
-                    exepath = path0;
-                    folderpath = folder0;
+                if (File.Exists(acePath)) {
+                    exepath = acePath;
+                    folderpath = aceFolderPath;
                 }
-                else if (File.Exists(path3)) {
-                    exepath = path3;
-                    folderpath = folder3;
+                else if (File.Exists(userExePath)) {
+                    exepath = userExePath;
+                    folderpath = userFolderPath;
                 }
-                else if (File.Exists(path1)) {
-                    exepath = path1;
-                    folderpath = folder;
+                else if (File.Exists(acePathX86)) {
+                    exepath = acePathX86;
+                    folderpath = aceFolderPathX86;
                 }
                 p.StartInfo.FileName = exepath;
                 p.StartInfo.WorkingDirectory = folderpath;
