@@ -187,25 +187,25 @@ namespace renledor.Controls.Forms {
                 // wrapPanel holds exactly 15 TextBlocks (indexes 0 to 14), so this assumes
                 // TestSubjects.Count is at most 15. Red for marked takes precedence over green for
                 // viewed.
-                TextBlock n = wrapPanel.Children[i] as TextBlock;
-                n.IsEnabled = true;
+                TextBlock label = wrapPanel.Children[i] as TextBlock;
+                label.IsEnabled = true;
 
                 if (ExamBoard.MarkedSubjectIndex.Contains(i)) {
-                    n.Background = new SolidColorBrush(Colors.Red);
+                    label.Background = new SolidColorBrush(Colors.Red);
                 }
                 else if (ExamBoard.ViewdSubjectIndex.Contains(i)) {
-                    n.Background = new SolidColorBrush(Colors.Green);
+                    label.Background = new SolidColorBrush(Colors.Green);
                 }
                 else {
-                    n.Background = new SolidColorBrush(Colors.DarkGray);
+                    label.Background = new SolidColorBrush(Colors.DarkGray);
                 }
             }
 
             //功能：把不在考试的范围内的项置灰，不让用户点击
             for (int i = itemCount; i <= 14; i++) {
-                TextBlock n = wrapPanel.Children[i] as TextBlock;
-                n.Background = new SolidColorBrush(Colors.DarkGray);
-                n.IsEnabled = false;
+                TextBlock label = wrapPanel.Children[i] as TextBlock;
+                label.Background = new SolidColorBrush(Colors.DarkGray);
+                label.IsEnabled = false;
             }
 
             selectorPanel.Visibility = Visibility.Visible;
@@ -223,15 +223,15 @@ namespace renledor.Controls.Forms {
         /// 选择题目
         /// </summary>
         private void txtScore_MouseLeftButtonUp(object sender, MouseButtonEventArgs e) {
-            var obj = e.Source as TextBlock;
-            if (!obj.IsEnabled) {
+            var label = e.Source as TextBlock;
+            if (!label.IsEnabled) {
                 return;
             }
 
             // Substring(8) drops the 8-character "txtScore" prefix, leaving the 1-based number.
             // For example, "txtScore12" gives 12, which selects index 11. The grid names must keep
             // this prefix.
-            int index = int.Parse(obj.Name.Substring(8));
+            int index = int.Parse(label.Name.Substring(8));
             //重新指定当前题目
             ExamBoard.SelectedIndex = index - 1;
             //重放当前题目
