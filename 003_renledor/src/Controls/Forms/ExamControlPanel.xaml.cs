@@ -335,10 +335,9 @@ namespace renledor.Controls.Forms {
         private void btnPrevious_Click(object sender, RoutedEventArgs e) {
             ExamBoard.PlayCourseware(PlayMode.Previous);
 
-            int idx = 1;
             // globla.userx holds the 1-based question number as a string and is kept from dropping
             // below 1. Convert.ToInt32 returns 0 for a null string.
-            idx = Convert.ToInt32(globla.userx);
+            int idx = Convert.ToInt32(globla.userx);
             if (idx > 1) {
                 idx--;
             }
@@ -346,8 +345,7 @@ namespace renledor.Controls.Forms {
         }
 
         private void btnNext_Click(object sender, RoutedEventArgs e) {
-            int idx = 0;
-            idx = Convert.ToInt32(globla.userx);
+            int idx = Convert.ToInt32(globla.userx);
             
             // At the last question Next does not move, so the number stays.
             if (ExamBoard.SelectedIndex < ExamBoard.TestSubjects.Count - 1) {
