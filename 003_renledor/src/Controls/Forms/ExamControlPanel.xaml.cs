@@ -337,21 +337,21 @@ namespace renledor.Controls.Forms {
 
             // globla.userx holds the 1-based question number as a string and is kept from dropping
             // below 1. Convert.ToInt32 returns 0 for a null string.
-            int idx = Convert.ToInt32(globla.userx);
-            if (idx > 1) {
-                idx--;
+            int questionNumber = Convert.ToInt32(globla.userx);
+            if (questionNumber > 1) {
+                questionNumber--;
             }
-            globla.userx = idx.ToString();
+            globla.userx = questionNumber.ToString();
         }
 
         private void btnNext_Click(object sender, RoutedEventArgs e) {
-            int idx = Convert.ToInt32(globla.userx);
+            int questionNumber = Convert.ToInt32(globla.userx);
             
             // At the last question Next does not move, so the number stays.
             if (ExamBoard.SelectedIndex < ExamBoard.TestSubjects.Count - 1) {
-                idx++;
+                questionNumber++;
             }
-            globla.userx = idx.ToString();
+            globla.userx = questionNumber.ToString();
             ExamBoard.PlayCourseware(PlayMode.Next);
         }
 
