@@ -14,7 +14,7 @@ namespace renledor.Helper
         const int extentLength = 3;
         static string CoursewaresNamespace = "";
         static string appPath = JalnoRen.UI.FileHelper.AppDataPath;
-        static string courswarePath = Path.Combine(appPath, "Coursewares");
+        static string coursewarePath = Path.Combine(appPath, "Coursewares");
 
         #region 课件通用事件
 
@@ -60,11 +60,11 @@ namespace renledor.Helper
 
             try
             {
-                string fileFullName = courswarePath + @"\" + fileName;
+                string fileFullName = coursewarePath + @"\" + fileName;
                 bool UsedDefaultCourseware = false;
                 if (!File.Exists(fileFullName))
                 {
-                    fileFullName = Path.Combine(courswarePath, "galsatra.TIKU.kj");
+                    fileFullName = Path.Combine(coursewarePath, "galsatra.TIKU.kj");
                     UsedDefaultCourseware = true;
                     if (!File.Exists(fileFullName))
                     {
