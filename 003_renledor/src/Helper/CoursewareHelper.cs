@@ -23,7 +23,6 @@ namespace renledor.Helper
 
         protected static void OnTestFinished(object sender, TestFinishedEventArgs e)
         {
-            // With no subscribers, a caught exception is dropped silently.
             if (TestFinished != null)
             {
                 TestFinished(sender, e);
@@ -33,7 +32,7 @@ namespace renledor.Helper
 
         protected static void OnExceptionOccured(Exception ex)
         {
-
+            // With no subscribers, a caught exception is dropped silently.
             if (ExceptionOccured != null)
             {
                 ExceptionOccured(null, new ExceptionEventArgs(ex));
