@@ -104,8 +104,7 @@ namespace JalnoRen.UI
                 {
                     var bf = new BinaryFormatter();
                     bf.Binder = new ModelBinder();
-                    var T_obj = (T)bf.Deserialize(compressedStream);
-                    return T_obj;
+                    return (T)bf.Deserialize(compressedStream);
                 }
             }
             catch (Exception)
