@@ -137,9 +137,9 @@ namespace JalnoRen.UI
                 fileStream = File.Open(fileName, FileMode.Open, FileAccess.Read, FileShare.None);
                 BinaryFormatter bf = new BinaryFormatter();
                 bf.Binder = new ModelBinder();
-                var T_obj = (T)bf.Deserialize(fileStream);
+                var result = (T)bf.Deserialize(fileStream);
                 fileStream.Close();
-                return T_obj;
+                return result;
             }
             catch (Exception)
             {
