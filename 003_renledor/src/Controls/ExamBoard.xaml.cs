@@ -29,7 +29,7 @@ namespace renledor.Controls
         /// <summary>
         /// 存储已经做过的题目索引
         /// </summary>
-        public List<int> ViewdSubjectIndex { get; set; }
+        public List<int> ViewedSubjectIndex { get; set; }
         /// <summary>
         /// 存储标记的题目索引
         /// </summary>
@@ -78,7 +78,7 @@ namespace renledor.Controls
         {
             InitializeComponent();
             progressWindow = new ProgressWindow();
-            ViewdSubjectIndex = new List<int>();
+            ViewedSubjectIndex = new List<int>();
             MarkedSubjectIndex = new List<int>();
             FinishSubjectIndex = new List<int>();
             timer.Interval = new TimeSpan(0, 0, 1);
@@ -149,7 +149,7 @@ namespace renledor.Controls
 
             // Clearing these lists lets a new run start with no viewed, marked or finished
             // questions. The score map and the total both depend on these lists.
-            ViewdSubjectIndex.Clear();
+            ViewedSubjectIndex.Clear();
             MarkedSubjectIndex.Clear();
             FinishSubjectIndex.Clear();
             this.examPanel.Visibility = Visibility.Hidden;
@@ -293,7 +293,7 @@ namespace renledor.Controls
                 for (; i < n; i++)
                 {
                     //未练习的题目显示灰色
-                    if (!ViewdSubjectIndex.Contains(i))
+                    if (!ViewedSubjectIndex.Contains(i))
                     {
                         (wrapPanel.Children[i] as TextBlock).Background = new SolidColorBrush(Colors.DarkGray);
                     }
@@ -411,11 +411,11 @@ namespace renledor.Controls
                     //显示当前播放的课件
                     this.controlPanel.TestSubject = TestSubjects[SelectedIndex];
                     //添加到已练习的题目
-                    if (!ViewdSubjectIndex.Contains(SelectedIndex))
+                    if (!ViewedSubjectIndex.Contains(SelectedIndex))
                     {
                         // The viewed list only grows during a run; the score map greys every index
                         // missing from it.
-                        ViewdSubjectIndex.Add(SelectedIndex);
+                        ViewedSubjectIndex.Add(SelectedIndex);
                     }
 
                     //从标记题目中去掉当前播放的课件

@@ -193,7 +193,7 @@ namespace renledor.Controls.Forms {
                 if (ExamBoard.MarkedSubjectIndex.Contains(i)) {
                     label.Background = new SolidColorBrush(Colors.Red);
                 }
-                else if (ExamBoard.ViewdSubjectIndex.Contains(i)) {
+                else if (ExamBoard.ViewedSubjectIndex.Contains(i)) {
                     label.Background = new SolidColorBrush(Colors.Green);
                 }
                 else {
@@ -302,7 +302,7 @@ namespace renledor.Controls.Forms {
                 timer.Stop();
                 System.Windows.MessageBox.Show("考试时间到！单击“确定”按钮交卷。", "结束考试", MessageBoxButton.OK, MessageBoxImage.Asterisk);
             }
-            else if (ExamBoard.ViewdSubjectIndex.Count < ExamBoard.TestSubjects.Count //未浏览全部的题目
+            else if (ExamBoard.ViewedSubjectIndex.Count < ExamBoard.TestSubjects.Count //未浏览全部的题目
                 || ExamBoard.MarkedSubjectIndex.Count > 0) {//有标识的题目
                 if (System.Windows.MessageBox.Show("您还有题目未浏览或状态为标识，您确定要交卷吗？", "结束考试", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No) {
                     return;
