@@ -142,7 +142,6 @@ namespace renledor.Controls.Forms {
         public static bool StartAECApp() {
             try {
                 var p = new Process();
-                string path = Path.Combine(JalnoRen.UI.FileHelper.ExePath, "14\\renledor.exe");
                 string aceFolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
                 string acePath = Path.Combine(aceFolderPath, "renledor.exe");
                 string aceFolderPathX86 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
