@@ -5,7 +5,6 @@ namespace renledor.Controls.Forms {
     using System.Windows.Controls;
     using System.Windows.Media;
     using System.Windows.Threading;
-    using Helper;
     using System.Windows.Input;
     using System.Diagnostics;
     using JalnoRen.UI;
