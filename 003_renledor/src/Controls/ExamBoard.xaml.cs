@@ -29,7 +29,7 @@ namespace renledor.Controls
         /// <summary>
         /// 存储已经做过的题目索引
         /// </summary>
-        public List<int> ViewdSubjectIndex { get; set; }
+        public List<int> ViewedSubjectIndex { get; set; }
         /// <summary>
         /// 存储标记的题目索引
         /// </summary>
@@ -78,7 +78,7 @@ namespace renledor.Controls
         {
             InitializeComponent();
             progressWindow = new ProgressWindow();
-            ViewdSubjectIndex = new List<int>();
+            ViewedSubjectIndex = new List<int>();
             MarkedSubjectIndex = new List<int>();
             FinishSubjectIndex = new List<int>();
             timer.Interval = new TimeSpan(0, 0, 1);
@@ -103,17 +103,17 @@ namespace renledor.Controls
                 }
             }
             timer.Stop();
-            int aaaaaa = 0;
+            int questionNumber = 0;
 
             if (read != "")
-                aaaaaa = Convert.ToInt32(read);
+                questionNumber = Convert.ToInt32(read);
 
-            if (aaaaaa > 0)
-                SelectedIndex = aaaaaa - 1;
+            if (questionNumber > 0)
+                SelectedIndex = questionNumber - 1;
 
             // The resumed number is stored as text in globla.userx, and each auto-advance in
             // OnCoursewareHelperTestFinished increments it.
-            JalnoRen.UI.Client.globla.userx = aaaaaa.ToString();
+            JalnoRen.UI.Client.globla.userx = questionNumber.ToString();
 
             this.examPanel.Visibility = Visibility.Visible;
             // Without ParentWindow the exam panel is shown, but the control panel stays hidden and
@@ -123,7 +123,7 @@ namespace renledor.Controls
                 this.ParentWindow.Focus();
                 controlPanel.Owner = this.ParentWindow;
                 controlPanel.Show();
-                PlayCoureware(PlayMode.Play);
+                PlayCourseware(PlayMode.Play);
             }
             
         }
@@ -149,7 +149,7 @@ namespace renledor.Controls
 
             // Clearing these lists lets a new run start with no viewed, marked or finished
             // questions. The score map and the total both depend on these lists.
-            ViewdSubjectIndex.Clear();
+            ViewedSubjectIndex.Clear();
             MarkedSubjectIndex.Clear();
             FinishSubjectIndex.Clear();
             this.examPanel.Visibility = Visibility.Hidden;
@@ -173,7 +173,7 @@ namespace renledor.Controls
         /// <param name="e">事件参数</param>
         private void CoursewareHelper_ExceptionOccured(object sender, Helper.ExceptionEventArgs e)
         {
-            Dispatcher.BeginInvoke(new EventHandler<Helper.ExceptionEventArgs>(OnCourswareHelperExceptionOccured), sender, e);
+            Dispatcher.BeginInvoke(new EventHandler<Helper.ExceptionEventArgs>(OnCoursewareHelperExceptionOccured), sender, e);
         }
         /// <summary>
         /// 处理CoursewareHelper_TestFinished事件
@@ -191,7 +191,7 @@ namespace renledor.Controls
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void OnCourswareHelperExceptionOccured(object sender, Helper.ExceptionEventArgs e)
+        private void OnCoursewareHelperExceptionOccured(object sender, Helper.ExceptionEventArgs e)
         {
             MessageBox.Show(e.Exception.Message, Properties.Resources.AppTitle, MessageBoxButton.OK, MessageBoxImage.Error);
         }
@@ -234,19 +234,19 @@ namespace renledor.Controls
                         //播放下一题
                         int index = SelectedIndex;
                         this.PlayCourseware(PlayMode.Next,false);
-                        int aaa = 0;
+                        int questionNumber = 0;
                         // An empty value is written back as "0" without incrementing. Otherwise
                         // the stored number grows by one when the index moved; at the last
                         // question it stays.
                         if (JalnoRen.UI.Client.globla.userx != "")
                         {
-                            aaa = Convert.ToInt32(JalnoRen.UI.Client.globla.userx);
+                            questionNumber = Convert.ToInt32(JalnoRen.UI.Client.globla.userx);
                             if (SelectedIndex != index)
                             {
-                                aaa++;
+                                questionNumber++;
                             }
                         }
-                        JalnoRen.UI.Client.globla.userx = aaa.ToString();
+                        JalnoRen.UI.Client.globla.userx = questionNumber.ToString();
                     }
                 }
 
@@ -293,7 +293,7 @@ namespace renledor.Controls
                 for (; i < n; i++)
                 {
                     //未练习的题目显示灰色
-                    if (!ViewdSubjectIndex.Contains(i))
+                    if (!ViewedSubjectIndex.Contains(i))
                     {
                         (wrapPanel.Children[i] as TextBlock).Background = new SolidColorBrush(Colors.DarkGray);
                     }
@@ -337,7 +337,7 @@ namespace renledor.Controls
         /// 播放指定的课件
         /// </summary>
         /// <param name="mode">播放方法</param>
-        public void PlayCoureware(PlayMode mode)
+        public void PlayCourseware(PlayMode mode)
         {
             this.PlayCourseware(mode,true);
         }
@@ -411,11 +411,11 @@ namespace renledor.Controls
                     //显示当前播放的课件
                     this.controlPanel.TestSubject = TestSubjects[SelectedIndex];
                     //添加到已练习的题目
-                    if (!ViewdSubjectIndex.Contains(SelectedIndex))
+                    if (!ViewedSubjectIndex.Contains(SelectedIndex))
                     {
                         // The viewed list only grows during a run; the score map greys every index
                         // missing from it.
-                        ViewdSubjectIndex.Add(SelectedIndex);
+                        ViewedSubjectIndex.Add(SelectedIndex);
                     }
 
                     //从标记题目中去掉当前播放的课件

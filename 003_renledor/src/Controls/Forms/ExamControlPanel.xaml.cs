@@ -5,7 +5,6 @@ namespace renledor.Controls.Forms {
     using System.Windows.Controls;
     using System.Windows.Media;
     using System.Windows.Threading;
-    using Helper;
     using System.Windows.Input;
     using System.Diagnostics;
     using JalnoRen.UI;
@@ -142,29 +141,28 @@ namespace renledor.Controls.Forms {
         public static bool StartAECApp() {
             try {
                 var p = new Process();
-                string path = Path.Combine(JalnoRen.UI.FileHelper.ExePath, "14\\renledor.exe");
-                string folder0 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-                string path0 = Path.Combine(folder0, "renledor.exe");
-                string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-                string path1 = Path.Combine(folder, "renledor.exe");
-                var folder3 = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), globla.user + "\\");
-                var path3 = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), globla.user + "\\" + globla.userx + ".exe");
+                string aceFolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
+                string acePath = Path.Combine(aceFolderPath, "renledor.exe");
+                string aceFolderPathX86 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
+                string acePathX86 = Path.Combine(aceFolderPathX86, "renledor.exe");
+                var userFolderPath = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), globla.user + "\\");
+                var userExePath = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), globla.user + "\\" + globla.userx + ".exe");
                 string exepath = "";
                 string folderpath = "";
                 // Lookup order is Program Files, then the per-user application data path, then
                 // Program Files (x86). If none exists, the file name stays empty, Start throws,
                 // and the catch returns false.
-                if (File.Exists(path0)) {
-                    exepath = path0;
-                    folderpath = folder0;
+                if (File.Exists(acePath)) {
+                    exepath = acePath;
+                    folderpath = aceFolderPath;
                 }
-                else if (File.Exists(path3)) {
-                    exepath = path3;
-                    folderpath = folder3;
+                else if (File.Exists(userExePath)) {
+                    exepath = userExePath;
+                    folderpath = userFolderPath;
                 }
-                else if (File.Exists(path1)) {
-                    exepath = path1;
-                    folderpath = folder;
+                else if (File.Exists(acePathX86)) {
+                    exepath = acePathX86;
+                    folderpath = aceFolderPathX86;
                 }
                 p.StartInfo.FileName = exepath;
                 p.StartInfo.WorkingDirectory = folderpath;
@@ -187,25 +185,25 @@ namespace renledor.Controls.Forms {
                 // wrapPanel holds exactly 15 TextBlocks (indexes 0 to 14), so this assumes
                 // TestSubjects.Count is at most 15. Red for marked takes precedence over green for
                 // viewed.
-                TextBlock n = wrapPanel.Children[i] as TextBlock;
-                n.IsEnabled = true;
+                TextBlock label = wrapPanel.Children[i] as TextBlock;
+                label.IsEnabled = true;
 
                 if (ExamBoard.MarkedSubjectIndex.Contains(i)) {
-                    n.Background = new SolidColorBrush(Colors.Red);
+                    label.Background = new SolidColorBrush(Colors.Red);
                 }
-                else if (ExamBoard.ViewdSubjectIndex.Contains(i)) {
-                    n.Background = new SolidColorBrush(Colors.Green);
+                else if (ExamBoard.ViewedSubjectIndex.Contains(i)) {
+                    label.Background = new SolidColorBrush(Colors.Green);
                 }
                 else {
-                    n.Background = new SolidColorBrush(Colors.DarkGray);
+                    label.Background = new SolidColorBrush(Colors.DarkGray);
                 }
             }
 
             //功能：把不在考试的范围内的项置灰，不让用户点击
             for (int i = itemCount; i <= 14; i++) {
-                TextBlock n = wrapPanel.Children[i] as TextBlock;
-                n.Background = new SolidColorBrush(Colors.DarkGray);
-                n.IsEnabled = false;
+                TextBlock label = wrapPanel.Children[i] as TextBlock;
+                label.Background = new SolidColorBrush(Colors.DarkGray);
+                label.IsEnabled = false;
             }
 
             selectorPanel.Visibility = Visibility.Visible;
@@ -223,19 +221,19 @@ namespace renledor.Controls.Forms {
         /// 选择题目
         /// </summary>
         private void txtScore_MouseLeftButtonUp(object sender, MouseButtonEventArgs e) {
-            var obj = e.Source as TextBlock;
-            if (!obj.IsEnabled) {
+            var label = e.Source as TextBlock;
+            if (!label.IsEnabled) {
                 return;
             }
 
             // Substring(8) drops the 8-character "txtScore" prefix, leaving the 1-based number.
             // For example, "txtScore12" gives 12, which selects index 11. The grid names must keep
             // this prefix.
-            int index = int.Parse(obj.Name.Substring(8));
+            int index = int.Parse(label.Name.Substring(8));
             //重新指定当前题目
             ExamBoard.SelectedIndex = index - 1;
             //重放当前题目
-            ExamBoard.PlayCoureware(PlayMode.Play);
+            ExamBoard.PlayCourseware(PlayMode.Play);
 
             //隐藏当前题目选择器
             selectorPanel.Visibility = Visibility.Hidden;
@@ -302,7 +300,7 @@ namespace renledor.Controls.Forms {
                 timer.Stop();
                 System.Windows.MessageBox.Show("考试时间到！单击“确定”按钮交卷。", "结束考试", MessageBoxButton.OK, MessageBoxImage.Asterisk);
             }
-            else if (ExamBoard.ViewdSubjectIndex.Count < ExamBoard.TestSubjects.Count //未浏览全部的题目
+            else if (ExamBoard.ViewedSubjectIndex.Count < ExamBoard.TestSubjects.Count //未浏览全部的题目
                 || ExamBoard.MarkedSubjectIndex.Count > 0) {//有标识的题目
                 if (System.Windows.MessageBox.Show("您还有题目未浏览或状态为标识，您确定要交卷吗？", "结束考试", MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No) {
                     return;
@@ -333,32 +331,30 @@ namespace renledor.Controls.Forms {
         }
 
         private void btnPrevious_Click(object sender, RoutedEventArgs e) {
-            ExamBoard.PlayCoureware(PlayMode.Previous);
+            ExamBoard.PlayCourseware(PlayMode.Previous);
 
-            int idx = 1;
             // globla.userx holds the 1-based question number as a string and is kept from dropping
             // below 1. Convert.ToInt32 returns 0 for a null string.
-            idx = Convert.ToInt32(globla.userx);
-            if (idx > 1) {
-                idx--;
+            int questionNumber = Convert.ToInt32(globla.userx);
+            if (questionNumber > 1) {
+                questionNumber--;
             }
-            globla.userx = idx.ToString();
+            globla.userx = questionNumber.ToString();
         }
 
         private void btnNext_Click(object sender, RoutedEventArgs e) {
-            int idx = 0;
-            idx = Convert.ToInt32(globla.userx);
+            int questionNumber = Convert.ToInt32(globla.userx);
             
             // At the last question Next does not move, so the number stays.
             if (ExamBoard.SelectedIndex < ExamBoard.TestSubjects.Count - 1) {
-                idx++;
+                questionNumber++;
             }
-            globla.userx = idx.ToString();
-            ExamBoard.PlayCoureware(PlayMode.Next);
+            globla.userx = questionNumber.ToString();
+            ExamBoard.PlayCourseware(PlayMode.Next);
         }
 
         private void btnReDo_Click(object sender, RoutedEventArgs e) {
-            ExamBoard.PlayCoureware(PlayMode.Play);
+            ExamBoard.PlayCourseware(PlayMode.Play);
         }
 
         private void btnMarkIt_Click(object sender, RoutedEventArgs e) {
