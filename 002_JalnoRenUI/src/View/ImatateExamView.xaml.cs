@@ -11,9 +11,9 @@ namespace JalnoRen.UI.View
     {
         public ImatateExamView()
         {
-            // globla.user is set before InitializeComponent, so it holds before the view's markup
-            // loads.
-            globla.user = "模拟考场";
+            // GlobalState.exerciseMode is set before InitializeComponent, so it holds before the
+            // view's markup loads.
+            GlobalState.exerciseMode = "模拟考场";
             InitializeComponent();
         }
     }

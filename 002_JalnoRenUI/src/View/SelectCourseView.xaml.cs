@@ -17,11 +17,11 @@ namespace JalnoRen.UI.View
         }
 
         /// <summary>
-        /// Stores the xz text in the static globla.kslx, which is visible process-wide.
+        /// Stores the xz text in the static GlobalState.examName, which is visible process-wide.
         /// </summary>
         private void yellowbutton_Click(object sender, RoutedEventArgs e)
         {
-            globla.kslx = xz.Text;
+            GlobalState.examName = xz.Text;
         }
     }
 }

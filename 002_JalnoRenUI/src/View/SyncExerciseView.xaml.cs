@@ -12,7 +12,7 @@ namespace JalnoRen.UI.View
         {
             // Assigned before InitializeComponent, so the value is already set while the XAML
             // elements are created.
-            JalnoRen.UI.Client.globla.user = "同步练习";
+            JalnoRen.UI.Client.GlobalState.exerciseMode = "同步练习";
             InitializeComponent();
         }
 

@@ -37,9 +37,9 @@ namespace JalnoRen.UI.View
             // The a1–a16 markers are shown only for exam type 会计电算化 in 模拟考场 mode. For that type
             // with any other mode, neither inner branch runs and the markers keep their XAML
             // setting.
-            if (Client.globla.kslx=="会计电算化")
+            if (Client.GlobalState.examName=="会计电算化")
             {
-                if (Client.globla.user == "同步练习")
+                if (Client.GlobalState.exerciseMode == "同步练习")
                 {
                     // Hidden, not Collapsed, keeps the markers' layout space, so the rest of the
                     // paper does not shift.
@@ -60,7 +60,7 @@ namespace JalnoRen.UI.View
                     a15.Visibility = Visibility.Hidden;
                     a16.Visibility = Visibility.Hidden;
                 }
-                if (Client.globla.user == "模拟考场")
+                if (Client.GlobalState.exerciseMode == "模拟考场")
                 {
                     a1.Visibility = Visibility.Visible;
                     a2.Visibility = Visibility.Visible;

@@ -111,9 +111,9 @@ namespace renledor.Controls
             if (aaaaaa > 0)
                 SelectedIndex = aaaaaa - 1;
 
-            // The resumed number is stored as text in globla.userx, and each auto-advance in
-            // OnCoursewareHelperTestFinished increments it.
-            JalnoRen.UI.Client.globla.userx = aaaaaa.ToString();
+            // The resumed number is stored as text in GlobalState.questionNo, and each auto-advance
+            // in OnCoursewareHelperTestFinished increments it.
+            JalnoRen.UI.Client.GlobalState.questionNo = aaaaaa.ToString();
 
             this.examPanel.Visibility = Visibility.Visible;
             // Without ParentWindow the exam panel is shown, but the control panel stays hidden and
@@ -238,15 +238,15 @@ namespace renledor.Controls
                         // An empty value is written back as "0" without incrementing. Otherwise
                         // the stored number grows by one when the index moved; at the last
                         // question it stays.
-                        if (JalnoRen.UI.Client.globla.userx != "")
+                        if (JalnoRen.UI.Client.GlobalState.questionNo != "")
                         {
-                            aaa = Convert.ToInt32(JalnoRen.UI.Client.globla.userx);
+                            aaa = Convert.ToInt32(JalnoRen.UI.Client.GlobalState.questionNo);
                             if (SelectedIndex != index)
                             {
                                 aaa++;
                             }
                         }
-                        JalnoRen.UI.Client.globla.userx = aaa.ToString();
+                        JalnoRen.UI.Client.GlobalState.questionNo = aaa.ToString();
                     }
                 }
 

@@ -147,8 +147,8 @@ namespace renledor.Controls.Forms {
                 string path0 = Path.Combine(folder0, "renledor.exe");
                 string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
                 string path1 = Path.Combine(folder, "renledor.exe");
-                var folder3 = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), globla.user + "\\");
-                var path3 = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), globla.user + "\\" + globla.userx + ".exe");
+                var folder3 = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), GlobalState.exerciseMode + "\\");
+                var path3 = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), GlobalState.exerciseMode + "\\" + GlobalState.questionNo + ".exe");
                 string exepath = "";
                 string folderpath = "";
                 // Lookup order is Program Files, then the per-user application data path, then
@@ -239,7 +239,7 @@ namespace renledor.Controls.Forms {
 
             //隐藏当前题目选择器
             selectorPanel.Visibility = Visibility.Hidden;
-            globla.userx = index.ToString();
+            GlobalState.questionNo = index.ToString();
         }
 
 
@@ -336,24 +336,24 @@ namespace renledor.Controls.Forms {
             ExamBoard.PlayCoureware(PlayMode.Previous);
 
             int idx = 1;
-            // globla.userx holds the 1-based question number as a string and is kept from dropping
-            // below 1. Convert.ToInt32 returns 0 for a null string.
-            idx = Convert.ToInt32(globla.userx);
+            // GlobalState.questionNo holds the 1-based question number as a string and is kept
+            // from dropping below 1. Convert.ToInt32 returns 0 for a null string.
+            idx = Convert.ToInt32(GlobalState.questionNo);
             if (idx > 1) {
                 idx--;
             }
-            globla.userx = idx.ToString();
+            GlobalState.questionNo = idx.ToString();
         }
 
         private void btnNext_Click(object sender, RoutedEventArgs e) {
             int idx = 0;
-            idx = Convert.ToInt32(globla.userx);
+            idx = Convert.ToInt32(GlobalState.questionNo);
             
             // At the last question Next does not move, so the number stays.
             if (ExamBoard.SelectedIndex < ExamBoard.TestSubjects.Count - 1) {
                 idx++;
             }
-            globla.userx = idx.ToString();
+            GlobalState.questionNo = idx.ToString();
             ExamBoard.PlayCoureware(PlayMode.Next);
         }
 
