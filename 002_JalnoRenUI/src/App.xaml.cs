@@ -243,7 +243,7 @@ namespace JalnoRen.UI
 				{
 					// The updater takes over from here. Login is closed, and no other window is
 					// opened.
-					UpdateHelper.StartUpdateor();
+					UpdateHelper.StartUpdator();
 					this.wLogin.Close();
 					return;
 				}
@@ -377,7 +377,7 @@ namespace JalnoRen.UI
 			{
 				// This is checked before anything else is built, so a pending update stops the
 				// flow here.
-				UpdateHelper.StartUpdateor();
+				UpdateHelper.StartUpdator();
 				this.wLogin.Close();
 				return;
 			}

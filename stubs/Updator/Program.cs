@@ -1,5 +1,5 @@
 // Stand-in for the client's updater JalnoRen.Update.Updator.exe, an outside program that can't be
-// had: when the server's version is newer than Constants.Version, UpdateHelper.StartUpdateor starts
+// had: when the server's version is newer than Constants.Version, UpdateHelper.StartUpdator starts
 // it (no arguments) from the folder of JalnoRen.UI.exe and the client closes. It only says that an
 // update was asked for and that no update package exists here, and exits.
 using System;

@@ -48,7 +48,7 @@ namespace JalnoRen.UI.Client
             }
         }
 
-        internal static void StartUpdateor()
+        internal static void StartUpdator()
         {
             // The updater executable must sit in the same folder as the running executable.
             Process.Start(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "JalnoRen.Update.Updator.exe"));
