@@ -94,7 +94,7 @@ namespace JalnoRen.UI.ViewModels
 
         private PageType _currentPage = PageType.SystemCenter;
         private WorkspaceViewModel _currentView = null;
-        public string EvdaLioUrl
+        public string VideoUrl
         {
             get { return Constants.TorvavikURL; }
         }
