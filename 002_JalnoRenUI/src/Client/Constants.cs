@@ -288,9 +288,9 @@ namespace JalnoRen.UI.Client
         public static string CannotLoadBaseReg="无法读取注册表";
 
         /// <summary>
-        /// Regs holds the message shown when a user name is already in use.
+        /// Shown when a user name is already in use.
         /// </summary>
-        public static string Regs="此用户名已经在使用";
+        public static string UserNameInUse="此用户名已经在使用";
 
         public static string SyncExerciseListViewTitle = "综合练习";
         /// <summary>
@@ -303,8 +303,8 @@ namespace JalnoRen.UI.Client
             // Only the exact value "1" turns a panel on. A missing key returns null, and values
             // such as "true" or " 1" leave it Collapsed. The showjindie setting drives ShowJindie,
             // and showyongyou drives ShowYongyou.
-            var shiwu = ConfigurationManager.AppSettings["showjindie"];
-            if (shiwu == "1") ShowJindie = Visibility.Visible;
+            var jindie = ConfigurationManager.AppSettings["showjindie"];
+            if (jindie == "1") ShowJindie = Visibility.Visible;
 
             var yongyou = ConfigurationManager.AppSettings["showyongyou"];
             if (yongyou == "1") ShowYongyou = Visibility.Visible;
