@@ -33,12 +33,12 @@ namespace JalnoRen.UI.ViewModels
             // Only high-frequency errors are kept, one group per PaperName, in the order each
             // paper first appears. For example, stairs on papers A, A, B give two papers and a
             // Total of 3.
-            foreach (var Stair in _courseStair.Stairs.Where(p => p.IsHighFrqError).GroupBy(p => p.PaperName))
+            foreach (var group in _courseStair.Stairs.Where(p => p.IsHighFrqError).GroupBy(p => p.PaperName))
             {
-                var vm = new PaperStairViewModel(Stair.Key);
-                foreach (var _Stair in Stair)
+                var vm = new PaperStairViewModel(group.Key);
+                foreach (var stair in group)
                 {
-                    vm.Stairs.Add(new StairViewModel(_Stair));
+                    vm.Stairs.Add(new StairViewModel(stair));
                 }
                 _papers.Add(vm);
             }
@@ -52,12 +52,12 @@ namespace JalnoRen.UI.ViewModels
         private void courseStair_StairChanged(object sender, EventArgs e)
         {
             _papers.Clear();
-            foreach (var Stair in _courseStair.Stairs.Where(p => p.IsHighFrqError).GroupBy(p => p.PaperName))
+            foreach (var group in _courseStair.Stairs.Where(p => p.IsHighFrqError).GroupBy(p => p.PaperName))
             {
-                var vm = new PaperStairViewModel(Stair.Key);
-                foreach (var _Stair in Stair)
+                var vm = new PaperStairViewModel(group.Key);
+                foreach (var stair in group)
                 {
-                    vm.Stairs.Add(new StairViewModel(_Stair));
+                    vm.Stairs.Add(new StairViewModel(stair));
                 }
                 _papers.Add(vm);
             }
