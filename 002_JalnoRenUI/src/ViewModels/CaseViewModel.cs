@@ -16,10 +16,10 @@ namespace JalnoRen.UI.ViewModels
         /// Listens to the paper's add and delete events, so bindings re-read DisplayName after any
         /// item change in the paper.
         /// </summary>
-        public CaseViewModel(PaperModel paper, CaseModel _case)
+        public CaseViewModel(PaperModel paper, CaseModel caseModel)
         {
             _paper = paper;
-            this._case = _case;
+            this._case = caseModel;
             _paper.ItemAdded += _paper_ItemAdded;
             _paper.ItemDeleted += _paper_ItemDeleted;
         }

@@ -5,11 +5,11 @@ namespace JalnoRen.UI.ViewModels
     public class NewsViewModel : ViewModelBase
     {
         /// <summary>
-        /// _news must not be null, because Title and Url dereference it.
+        /// localNews must not be null, because Title and Url dereference it.
         /// </summary>
-        public NewsViewModel(LocalNews _news)
+        public NewsViewModel(LocalNews localNews)
         {
-            news = _news;
+            news = localNews;
         }
         private LocalNews news;
 
