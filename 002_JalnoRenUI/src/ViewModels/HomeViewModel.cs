@@ -58,10 +58,10 @@ namespace JalnoRen.UI.ViewModels
             {
                 // Loads its own category tree, separate from the _root field, so the worker does
                 // not touch the field.
-                ProgramCategoryModel _root = UIHelper.LoadProgramCategory();
+                ProgramCategoryModel root = UIHelper.LoadProgramCategory();
                 foreach (Guid uid in listGuids)
                 {
-                    ProgramModel p = _root.GetProgram(uid);
+                    ProgramModel p = root.GetProgram(uid);
                     // Only programs found in the tree are built and added; unknown ids are skipped.
                     if (p!=null)
                         list.Add(new ProgramHomeViewModel(p, this._parent));
@@ -374,8 +374,8 @@ namespace JalnoRen.UI.ViewModels
         {
             // Information is initialised before the modal popup is shown.
             InfoMgr.InitInformation();
-            PopupView _popupWin = new PopupView();
-            _popupWin.ShowDialog();
+            PopupView popupWin = new PopupView();
+            popupWin.ShowDialog();
         }
     }
 }

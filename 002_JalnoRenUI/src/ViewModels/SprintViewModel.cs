@@ -108,16 +108,16 @@ namespace JalnoRen.UI.ViewModels
 
         private void _jalnoRen()
         {
-            DoJalnoRenViewModel doLazy = new DoJalnoRenViewModel(_courseStair, UIGlobal.IsActived);
+            DoJalnoRenViewModel viewModel = new DoJalnoRenViewModel(_courseStair, UIGlobal.IsActived);
             // No dialog opens when DoJalnoRenViewModel yields no stair.
-            if (null == doLazy.Stair) return;
+            if (null == viewModel.Stair) return;
 
             // Modal over the main window; ShowDialog blocks until the window is closed.
             new JalnoRenWindow
                 {
                     Owner = UIGlobal.MainWindow,
                     WindowStartupLocation = WindowStartupLocation.CenterOwner,
-                    DataContext = doLazy
+                    DataContext = viewModel
                 }.ShowDialog();
         }
         #endregion
