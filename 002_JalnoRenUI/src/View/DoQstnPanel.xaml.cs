@@ -15,12 +15,12 @@ namespace JalnoRen.UI.View {
 	public class DoQstnPanel : StackPanel {
 		#region UserAnswerProperty
 
-		private static PropertyChangedCallback userAnswerChangedCallback = UserAnserChanged;
-		private static PropertyMetadata userAnserMetadata = new PropertyMetadata(userAnswerChangedCallback);
+		private static PropertyChangedCallback userAnswerChangedCallback = UserAnswerChanged;
+		private static PropertyMetadata userAnswerMetadata = new PropertyMetadata(userAnswerChangedCallback);
 
 		public static readonly DependencyProperty UserAnswerProperty =
 		   DependencyProperty.Register("UserAnswer", typeof(string),
-		   typeof(DoQstnPanel), userAnserMetadata);
+		   typeof(DoQstnPanel), userAnswerMetadata);
 
 		string _userAnswer;
 		public string UserAnswer {
@@ -31,7 +31,7 @@ namespace JalnoRen.UI.View {
 			}
 		}
 
-		private static void UserAnserChanged(
+		private static void UserAnswerChanged(
 			 DependencyObject obj,
 			 DependencyPropertyChangedEventArgs args) {
 			var c = obj as DoQstnPanel;
@@ -50,13 +50,13 @@ namespace JalnoRen.UI.View {
 			c.LastSender = "";
 		}
 
-		string fx;
+		string _lastSender;
 		public string LastSender {
 			get {
-				return fx;
+				return _lastSender;
 			}
 			set {
-				fx = value;
+				_lastSender = value;
 			}
 		}
 
@@ -121,12 +121,12 @@ namespace JalnoRen.UI.View {
 
 		#region NumOfBlanks
 
-		private static PropertyChangedCallback nNumOfBlanksChangedCallback = NumOfBlanksChanged;
-		private static PropertyMetadata nNumOfBlanksMetadata = new PropertyMetadata(nNumOfBlanksChangedCallback);
+		private static PropertyChangedCallback numOfBlanksChangedCallback = NumOfBlanksChanged;
+		private static PropertyMetadata numOfBlanksMetadata = new PropertyMetadata(numOfBlanksChangedCallback);
 
 		public static readonly DependencyProperty NumOfBlanksProperty =
 			 DependencyProperty.Register("NumOfBlanks", typeof(int),
-			 typeof(DoQstnPanel), nNumOfBlanksMetadata);
+			 typeof(DoQstnPanel), numOfBlanksMetadata);
 
 		public int NumOfBlanks {
 			get { return (int)GetValue(NumOfBlanksProperty); }
@@ -166,7 +166,7 @@ namespace JalnoRen.UI.View {
 					break;
 
 				case JalnoRen.Db.QstnTypes.ShortAnswer:
-					GetShortAnswerAnsAns();
+					GetShortAnswerAns();
 					break;
 
 				case JalnoRen.Db.QstnTypes.MultipleChoices:
@@ -225,8 +225,8 @@ namespace JalnoRen.UI.View {
 		private void GetMultipleChoicesAns() {
 			if (_userAnswer == null) {
 				foreach (var ctrl in controlList) {
-					var rb = ((CheckBox)ctrl);
-					rb.IsChecked = false;
+					var chk = ((CheckBox)ctrl);
+					chk.IsChecked = false;
 				}
 			}
 			else {
@@ -240,14 +240,14 @@ namespace JalnoRen.UI.View {
 						// Each letter maps to its position. "ac" gives indexes 0 and 2, so A and C
 						// are checked. Every character must be a letter within NumOfChoices.
 						var index = ch - 'a';
-						var rb = ((CheckBox)controlList[index]);
-						rb.IsChecked = true;
+						var chk = ((CheckBox)controlList[index]);
+						chk.IsChecked = true;
 					}
 				}
 			}
 		}
 
-		private void GetShortAnswerAnsAns() {
+		private void GetShortAnswerAns() {
 			var ans = _userAnswer;
 			var textBox = ((TextBox)controlList[0]);
 			textBox.Text = ans;
@@ -474,7 +474,7 @@ namespace JalnoRen.UI.View {
 					break;
 
 				case JalnoRen.Db.QstnTypes.ShortAnswer:
-					SetShortAnswerAnsAns();
+					SetShortAnswerAns();
 					break;
 
 				case JalnoRen.Db.QstnTypes.MultipleChoices:
@@ -491,7 +491,7 @@ namespace JalnoRen.UI.View {
 
 			}
 
-			// This must be set before SetValue, because SetValue runs UserAnserChanged
+			// This must be set before SetValue, because SetValue runs UserAnswerChanged
 			// synchronously and reads the marker there.
 			LastSender = "Me";
 			SetValue(UserAnswerProperty, _userAnswer);
@@ -522,7 +522,7 @@ namespace JalnoRen.UI.View {
 
 		}
 
-		private void SetShortAnswerAnsAns() {
+		private void SetShortAnswerAns() {
 			// The stored text is trimmed. Loading writes the answer into the box as it is.
 			_userAnswer = ((TextBox)controlList[0]).Text.Trim();
 		}
