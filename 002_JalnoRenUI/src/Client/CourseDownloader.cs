@@ -42,7 +42,7 @@ namespace JalnoRen.UI.Client
             FileHelper.CreateCourseDirIfNotExists();
 
             WebClient webClient = new WebClient();
-            string downloadFunName = FileHelper.GuidToCourseFileName(_courseUID);
+            string remoteFileName = FileHelper.GuidToCourseFileName(_courseUID);
             string downloadFileName = FileHelper.GetCourseFileName(_courseUID);
             if (_asyn)
             {
@@ -50,7 +50,7 @@ namespace JalnoRen.UI.Client
                 // GuidToCourseFileName. The local target comes from GetCourseFileName.
                 // The handler is attached first: a small file can complete before this call returns.
                 webClient.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(WebClientOnDownloadFileCompleted);
-                webClient.DownloadFileAsync(new Uri(url + "//" + downloadFunName), downloadFileName);
+                webClient.DownloadFileAsync(new Uri(url + "//" + remoteFileName), downloadFileName);
             }
             else
             {
@@ -58,7 +58,7 @@ namespace JalnoRen.UI.Client
                 // raised for them.
                 try
                 {
-                    webClient.DownloadFile(new Uri(url + "//" + downloadFunName), downloadFileName);
+                    webClient.DownloadFile(new Uri(url + "//" + remoteFileName), downloadFileName);
                 }
                 finally
                 {

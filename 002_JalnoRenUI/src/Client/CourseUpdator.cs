@@ -17,17 +17,17 @@ namespace JalnoRen.UI.Client
         public void StartUpdate()
         {
             DataServiceClient service = UIHelper.GetDataServiceClient();
-            List<Guid> listNeedUpate = new List<Guid>();
+            List<Guid> listNeedUpdate = new List<Guid>();
             foreach (CourseModel course in ResMgr.Courses)
             {
                 // One service call per local course, and every course is checked before any
                 // download starts.
                 if (service.NeedUpdate(course.UID, course.VersionUID))
                 {
-                    listNeedUpate.Add(course.UID);
+                    listNeedUpdate.Add(course.UID);
                 }
             }
-            if (listNeedUpate.Count == 0)
+            if (listNeedUpdate.Count == 0)
             {
                 // False tells subscribers nothing was downloaded, so no CourseUpdated events
                 // follow.
@@ -35,11 +35,11 @@ namespace JalnoRen.UI.Client
             }
             else
             {
-                foreach (Guid courseid in listNeedUpate)
+                foreach (Guid courseid in listNeedUpdate)
                 {
-                    CourseDownloader donwloader = new CourseDownloader(courseid, UIGlobal.UserName, false, false);
-                    donwloader.CourseDownloaded += new EventHandler<CourseDownloadedEventArgs>(donwloader_CourseDownloaded);
-                    donwloader.StartDownload();
+                    CourseDownloader downloader = new CourseDownloader(courseid, UIGlobal.UserName, false, false);
+                    downloader.CourseDownloaded += new EventHandler<CourseDownloadedEventArgs>(downloader_CourseDownloaded);
+                    downloader.StartDownload();
                 }
                 // Raised once every StartDownload call has returned; true means at least one
                 // course needed updating. Per-course results arrive separately through
@@ -48,7 +48,7 @@ namespace JalnoRen.UI.Client
             }
         }
 
-        private void donwloader_CourseDownloaded(object sender, Events.CourseDownloadedEventArgs e)
+        private void downloader_CourseDownloaded(object sender, Events.CourseDownloadedEventArgs e)
         {
             OnCourseUpdated(new CourseUpdatedEventArgs(e.Success, e.Message, e.Course));
         }

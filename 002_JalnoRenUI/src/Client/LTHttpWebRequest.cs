@@ -24,14 +24,14 @@ namespace JalnoRen.UI.Client
         /// Posts the arguments as the body and returns the whole response text. The body bytes are
         /// always UTF-8; encoding applies only to reading the response.
         /// </summary>
-        public string WritePostAndGetResponse(Encoding encoding, string StoodArguments, string ContentType)
+        public string WritePostAndGetResponse(Encoding encoding, string arguments, string ContentType)
         {
             webRequest.Method = "POST";
             webRequest.ContentType = ContentType;
 
             using (System.IO.Stream requestStream = webRequest.GetRequestStream())
             {
-                byte[] actionData = UTF8Encoding.UTF8.GetBytes(StoodArguments);
+                byte[] actionData = UTF8Encoding.UTF8.GetBytes(arguments);
                 requestStream.Write(actionData, 0, actionData.Length);
                 requestStream.Flush();
                 requestStream.Close();

@@ -27,8 +27,8 @@ namespace JalnoRen.UI.Client
         public void StartDownload()
         {
             DataServiceClient dsc = UIHelper.GetDataServiceClient();
-            string roopUrl = dsc.GetRootPkgUrl();
-            if (roopUrl == null)
+            string rootPkgUrl = dsc.GetRootPkgUrl();
+            if (rootPkgUrl == null)
             {
                 throw new Exception(Constants.CannotDownloadCourse);
             }
@@ -38,7 +38,7 @@ namespace JalnoRen.UI.Client
                 string fileName = "root.pkg";
                 // Overwrites any earlier root.pkg in the app data folder.
                 string fullFileName = FileHelper.AppDataPath + "\\" + fileName;
-                Uri serverUri = new Uri(roopUrl);
+                Uri serverUri = new Uri(rootPkgUrl);
                 client.DownloadFile(serverUri, fullFileName);
                 ProgramCategoryModel root = FileHelper.Load<ProgramCategoryModel>(fullFileName);
             }
