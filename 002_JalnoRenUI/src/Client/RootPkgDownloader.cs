@@ -35,7 +35,7 @@ namespace JalnoRen.UI.Client
 
             using (WebClient client = new WebClient())
             {
-                string fileName = "root.pkg";
+                string fileName = Constants.File_ProgramCategory;
                 // Overwrites any earlier root.pkg in the app data folder.
                 string fullFileName = FileHelper.AppDataPath + "\\" + fileName;
                 Uri serverUri = new Uri(rootPkgUrl);
