@@ -7,13 +7,13 @@ namespace JalnoRen.UI.Model
         /// <summary>
         /// 题库的名称
         /// </summary>
-        private string _qustionName = string.Empty;
+        private string _questionName = string.Empty;
         public string QuestionName
         {
-            get { return _qustionName; }
+            get { return _questionName; }
             set
             {
-                _qustionName = value;
+                _questionName = value;
                 RaisePropertyChanged(() => QuestionName);
             }
         }

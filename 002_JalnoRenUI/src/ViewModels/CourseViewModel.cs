@@ -27,7 +27,7 @@ namespace JalnoRen.UI.ViewModels
         private FavoriteStairViewModel _favoriteStair;
         private SuggestedStairViewModel _suggestedStair;
         private SuggestedErrorStairViewModel _suggestedErrorStair;
-        private HighRiskErrorStairViewModel _highRishErrorStair;
+        private HighRiskErrorStairViewModel _highRiskErrorStair;
         private PeekedStairViewModel _peekedStair;
         private ProgramModel _program;
         private ICommand _jalnoRenCommand;
@@ -68,7 +68,7 @@ namespace JalnoRen.UI.ViewModels
             _favoriteStair=new FavoriteStairViewModel(_courseStair);
             _suggestedStair=new SuggestedStairViewModel(_courseStair);
             _suggestedErrorStair=new SuggestedErrorStairViewModel(_courseStair);
-            _highRishErrorStair=new HighRiskErrorStairViewModel(_courseStair);
+            _highRiskErrorStair=new HighRiskErrorStairViewModel(_courseStair);
             _peekedStair = new PeekedStairViewModel(_courseStair);
             
             // Subscribed last, so counter notifications start only after all stair view models
@@ -162,7 +162,7 @@ namespace JalnoRen.UI.ViewModels
         public FavoriteStairViewModel FavoriteStair{get { return _favoriteStair; }}
         public SuggestedStairViewModel SuggestedStair{get { return _suggestedStair; }}
         public SuggestedErrorStairViewModel SuggestedErrorStair{get { return _suggestedErrorStair; }}
-        public HighRiskErrorStairViewModel HighRiskErrorStair{get { return _highRishErrorStair; }}
+        public HighRiskErrorStairViewModel HighRiskErrorStair{get { return _highRiskErrorStair; }}
         public PeekedStairViewModel PeekedStair{get{return _peekedStair;}}
 
         public int QstnTried

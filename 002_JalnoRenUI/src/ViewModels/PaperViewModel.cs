@@ -344,7 +344,7 @@ namespace JalnoRen.UI.ViewModels
                 return _submitPaperCommand;
             }
         }
-        private bool AllQstnAnswerd() 
+        private bool AllQstnAnswered() 
         {
             foreach (var item in PaperItems) 
             {
@@ -411,7 +411,7 @@ namespace JalnoRen.UI.ViewModels
         {
             // Unanswered questions only prompt the user. Yes submits anyway; No returns with
             // nothing changed.
-            if (!AllQstnAnswerd()) 
+            if (!AllQstnAnswered()) 
             {
                 var res = MessageBox.Show(UIGlobal.MainWindow, Constants.NotAllQstnAnswered, "", MessageBoxButton.YesNo);
                 if (res == MessageBoxResult.No) return;

@@ -65,7 +65,7 @@ namespace JalnoRen.UI.ViewModels
             {
                 if (_selectCourseCommand == null)
                 {
-                    _selectCourseCommand = new RelayCommand((p) => OnSelectCourse(), (f) => canExcute());
+                    _selectCourseCommand = new RelayCommand((p) => OnSelectCourse(), (f) => canExecute());
                 }
 
                 return _selectCourseCommand;
@@ -75,7 +75,7 @@ namespace JalnoRen.UI.ViewModels
         /// <summary>
         /// The command is enabled only once both a programme and a course are chosen.
         /// </summary>
-        private bool canExcute()
+        private bool canExecute()
         {
             return SelectedExam != null && SeletedCourse!=null;
         }
