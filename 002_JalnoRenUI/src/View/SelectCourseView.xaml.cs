@@ -17,11 +17,11 @@ namespace JalnoRen.UI.View
         }
 
         /// <summary>
-        /// Stores the xz text in the static GlobalState.examName, which is visible process-wide.
+        /// Stores examComboBox's text in the static GlobalState.examName, visible process-wide.
         /// </summary>
         private void yellowbutton_Click(object sender, RoutedEventArgs e)
         {
-            GlobalState.examName = xz.Text;
+            GlobalState.examName = examComboBox.Text;
         }
     }
 }
