@@ -11,13 +11,13 @@ namespace JalnoRen.UI.Converter
 
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            bool flag = false;
+            bool isPage = false;
             PageType page = (PageType)value;
             if (parameter != null&&parameter.ToString().Equals((page).ToString()))
             {
-                flag = true;
+                isPage = true;
             }
-            return flag;
+            return isPage;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
