@@ -33,13 +33,13 @@ namespace JalnoRen.UI.View
         /// </summary>
         internal static void OpenLink(RoutedEventArgs e)
         {
-            var uri = e.OriginalSource as Hyperlink;
+            var link = e.OriginalSource as Hyperlink;
 
             // Any failure to start the handler is swallowed, so a bad link leaves the view as it
             // is instead of raising.
             try
             {
-                System.Diagnostics.Process.Start(uri.NavigateUri.ToString());
+                System.Diagnostics.Process.Start(link.NavigateUri.ToString());
             }
             catch { }
 
@@ -53,11 +53,11 @@ namespace JalnoRen.UI.View
         /// </summary>
         private void HDVideoHyperlinkClick(object sender, RoutedEventArgs e)
         {
-            var uri = e.OriginalSource as Hyperlink;
+            var link = e.OriginalSource as Hyperlink;
 
             try
             {
-                System.Diagnostics.Process.Start(uri.NavigateUri.ToString());
+                System.Diagnostics.Process.Start(link.NavigateUri.ToString());
             }
             catch { }
 
@@ -65,11 +65,11 @@ namespace JalnoRen.UI.View
         }
         private void HDxVideoHyperlinkClick(object sender, RoutedEventArgs e)
         {
-            var uri = e.OriginalSource as Hyperlink;
+            var link = e.OriginalSource as Hyperlink;
 
             try
             {
-                System.Diagnostics.Process.Start(uri.NavigateUri.ToString());
+                System.Diagnostics.Process.Start(link.NavigateUri.ToString());
             }
             catch { }
 
@@ -77,11 +77,11 @@ namespace JalnoRen.UI.View
         }
         private void HDsVideoHyperlinkClick(object sender, RoutedEventArgs e)
         {
-            var uri = e.OriginalSource as Hyperlink;
+            var link = e.OriginalSource as Hyperlink;
 
             try
             {
-                System.Diagnostics.Process.Start(uri.NavigateUri.ToString());
+                System.Diagnostics.Process.Start(link.NavigateUri.ToString());
             }
             catch { }
 
@@ -89,11 +89,11 @@ namespace JalnoRen.UI.View
         }
         private void HDsVideoHyperlinkClicks(object sender, RoutedEventArgs e)
         {
-            var uri = e.OriginalSource as Hyperlink;
+            var link = e.OriginalSource as Hyperlink;
 
             try
             {
-                System.Diagnostics.Process.Start(uri.NavigateUri.ToString());
+                System.Diagnostics.Process.Start(link.NavigateUri.ToString());
             }
             catch { }
 
