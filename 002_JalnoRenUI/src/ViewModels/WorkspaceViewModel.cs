@@ -330,7 +330,7 @@ namespace JalnoRen.UI.ViewModels
                 // returns.
                 waitWindow.SetFinished();
             }, Constants.Hint_Activating);
-            waitWindow.Owner = (Window)UIGlobal.MainWindow;
+            waitWindow.Owner = UIGlobal.MainWindow;
             waitWindow.WindowStartupLocation = WindowStartupLocation.CenterOwner;
 
             // Attached before ShowDialog, which blocks until the wait window closes.
