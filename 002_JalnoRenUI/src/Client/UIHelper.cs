@@ -141,7 +141,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "1\\renledor.exe");
               // In a 32-bit process on 64-bit Windows, SpecialFolder.ProgramFiles resolves to the
               // x86 folder. Which install is found first therefore depends on the process bitness.
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
@@ -227,7 +226,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "2\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
@@ -302,7 +300,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "3\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
@@ -373,7 +370,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "4\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
@@ -444,7 +440,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "5\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
@@ -515,7 +510,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "6\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
@@ -586,7 +580,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "7\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
@@ -657,7 +650,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "8\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
@@ -728,7 +720,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "9\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
@@ -800,7 +791,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "10\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
@@ -871,7 +861,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "11\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
@@ -942,7 +931,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "12\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
@@ -1013,7 +1001,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "13\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
@@ -1084,7 +1071,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "14\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 
@@ -1156,7 +1142,6 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "15\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles),Constants.ACEAppFolder);
               string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
 

@@ -31,7 +31,6 @@ namespace JalnoRen.UI.View
             // within half a second of the real one.
             timer.Interval = new TimeSpan(0, 0, 0, 0, 500);
             timer.Start();
-            Label currPaperArchItem = new Label();
             this.Loaded += new RoutedEventHandler(PaperView_Loaded);
             this.Unloaded += new RoutedEventHandler(PaperView_Unloaded);
             // The a1–a16 markers are shown only for exam type 会计电算化 in 模拟考场 mode. For that type
