@@ -207,8 +207,7 @@ namespace JalnoRen.UI
 		/// </summary>
 		void wdebug_ProgramSelected(object sender, ProgramSelectedEventArgs e)
 		{
-			var result = e.SelectedPrograms;
-			RegHelper.SetFavoriteProgram(result.ToArray(), "demo_user002");
+			RegHelper.SetFavoriteProgram(e.SelectedPrograms.ToArray(), "demo_user002");
 		}
 
 		/// <summary>

@@ -102,12 +102,9 @@ namespace BrivaNor
         {
             DataTable dt = new DataTable();
 
-            string connstr = ConnectionString;
-
-
             // Fill opens the closed connection and closes it again. The using blocks dispose the
             // command and connection even when Fill throws.
-            using (SqlConnection conn = new SqlConnection(connstr))
+            using (SqlConnection conn = new SqlConnection(ConnectionString))
             {
                 using (SqlCommand comm = new SqlCommand(sql, conn))
                 {
@@ -136,8 +133,7 @@ namespace BrivaNor
         public int MysqlExecute(string sql)
         {
             int i = 0;
-            string connstr = ConnectionString;
-            conn = new SqlConnection(connstr);
+            conn = new SqlConnection(ConnectionString);
             conn.Open();
             // The statement runs in its own transaction. Any exception rolls it back and is
             // rethrown, so a result of 0 means no rows affected.
@@ -171,15 +167,13 @@ namespace BrivaNor
         {
             try
             {
-                string connstr = ConnectionString;
-                conn = new SqlConnection(connstr);
+                conn = new SqlConnection(ConnectionString);
                 conn.Open();
                 SqlCommand myCommand = new SqlCommand(sql, conn);
                 // CommandBehavior.CloseConnection ties the connection to the reader: closing or
                 // disposing the reader closes the connection, so callers must always do one or the
                 // other.
-                SqlDataReader dr = myCommand.ExecuteReader(CommandBehavior.CloseConnection);
-                return dr;
+                return myCommand.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (Exception ex)
             {
@@ -211,8 +205,7 @@ namespace BrivaNor
                 // BitConverter writes them as 95 characters like "1F-A0-..." and removing the
                 // dashes leaves 64 uppercase hex characters.
                 byte[] hashBytes = sha.ComputeHash(Encoding.UTF8.GetBytes(ip + sitekey + name));
-                string hash = BitConverter.ToString(hashBytes).Replace("-", "");
-                return hash;
+                return BitConverter.ToString(hashBytes).Replace("-", "");
             }
         }
         #endregion

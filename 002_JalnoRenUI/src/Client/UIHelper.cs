@@ -31,8 +31,7 @@ namespace JalnoRen.UI.Client
         {
             var binding = new BasicHttpBinding();
             var address = new EndpointAddress(Constants.DataServiceUrl);
-            var client = new DataServiceClient(binding, address);
-            return client;
+            return new DataServiceClient(binding, address);
         }
 
         /// <summary>
@@ -43,8 +42,7 @@ namespace JalnoRen.UI.Client
         {
             BasicHttpBinding binding = new BasicHttpBinding();
             EndpointAddress address = new EndpointAddress(Constants.LoginUrl);
-            LoginServiceClient client = new LoginServiceClient(binding, address);
-            return client;
+            return new LoginServiceClient(binding, address);
         }
         /// <summary>
         /// Same pattern again, for Constants.InformationServiceUrl. A new proxy is created per
@@ -54,8 +52,7 @@ namespace JalnoRen.UI.Client
         {
             BasicHttpBinding binding = new BasicHttpBinding();
             EndpointAddress address = new EndpointAddress(Constants.InformationServiceUrl);
-            GetInformationClient client = new GetInformationClient(binding, address);
-            return client;
+            return new GetInformationClient(binding, address);
         }
 
 
@@ -92,8 +89,7 @@ namespace JalnoRen.UI.Client
         /// </summary>
         public static ProgramCategoryModel LoadProgramCategory()
         {
-            ProgramCategoryModel programCategoryModel = FileHelper.Load<ProgramCategoryModel>(System.IO.Path.Combine(FileHelper.AppDataPath, Constants.File_ProgramCategory));
-            return programCategoryModel;
+            return FileHelper.Load<ProgramCategoryModel>(System.IO.Path.Combine(FileHelper.AppDataPath, Constants.File_ProgramCategory));
         }
         /// <summary>
         /// Starts a fresh copy of the executable, then ends this WPF application. The order
@@ -1224,8 +1220,7 @@ namespace JalnoRen.UI.Client
         /// </summary>
         public static string GetQAUrl(Guid courseUID, string courseName,string programName)
         {
-            string url = Constants.EvdaLioURL + string.Format("JalnoRen/QA?CourseUID={0}&CourseName={1}&ProgramName={2}&Token={3}",courseUID.ToString(), courseName,programName, UIGlobal.UserToken);
-            return url;
+            return Constants.EvdaLioURL + string.Format("JalnoRen/QA?CourseUID={0}&CourseName={1}&ProgramName={2}&Token={3}",courseUID.ToString(), courseName,programName, UIGlobal.UserToken);
 
         }
         /// <summary>
@@ -1235,8 +1230,7 @@ namespace JalnoRen.UI.Client
         public static string GetVideoUrl(Guid courseUID, string courseName,string programName)
         {
 
-            string url = Constants.EvdaLioURL + string.Format("JalnoRen/Video?CourseUID={0}&CourseName={1}&ProgramName={2}&Token={3}", courseUID.ToString(), courseName,programName, UIGlobal.UserToken);
-            return url;
+            return Constants.EvdaLioURL + string.Format("JalnoRen/Video?CourseUID={0}&CourseName={1}&ProgramName={2}&Token={3}", courseUID.ToString(), courseName,programName, UIGlobal.UserToken);
  
         }
         /// <summary>
@@ -1245,8 +1239,7 @@ namespace JalnoRen.UI.Client
         /// </summary>
         public static string GetCourseOutlineUrl(Guid courseUID, string courseName,string programName)
         {
-            string url = Constants.EvdaLioURL + string.Format("JalnoRen/CourseOutline?CourseUID={0}&CourseName={1}&ProgramName={2}&Token={3}", courseUID.ToString(), courseName,programName, UIGlobal.UserToken);
-            return url;
+            return Constants.EvdaLioURL + string.Format("JalnoRen/CourseOutline?CourseUID={0}&CourseName={1}&ProgramName={2}&Token={3}", courseUID.ToString(), courseName,programName, UIGlobal.UserToken);
         }
     }
 }

@@ -26,8 +26,7 @@ namespace JalnoRen.UI.Converter
                 return Binding.DoNothing;
             if (parameter != null)
             {
-                PageType page =   (PageType)Enum.Parse(typeof(PageType), parameter.ToString());
-                return page;
+                return Enum.Parse(typeof(PageType), parameter.ToString());
             }
             return null;
         }
