@@ -140,10 +140,10 @@ namespace JalnoRen.UI.Client
               // In a 32-bit process on 64-bit Windows, SpecialFolder.ProgramFiles resolves to the
               // x86 folder. Which install is found first therefore depends on the process bitness.
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -223,10 +223,10 @@ namespace JalnoRen.UI.Client
                 sw.Close();
                 Process p = new Process();
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -297,10 +297,10 @@ namespace JalnoRen.UI.Client
                 sw.Close();
                 Process p = new Process();
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -367,10 +367,10 @@ namespace JalnoRen.UI.Client
                 sw.Close();
                 Process p = new Process();
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -437,10 +437,10 @@ namespace JalnoRen.UI.Client
                 sw.Close();
                 Process p = new Process();
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -507,10 +507,10 @@ namespace JalnoRen.UI.Client
                 sw.Close();
                 Process p = new Process();
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -577,10 +577,10 @@ namespace JalnoRen.UI.Client
                 sw.Close();
                 Process p = new Process();
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -647,10 +647,10 @@ namespace JalnoRen.UI.Client
                 sw.Close();
                 Process p = new Process();
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -717,10 +717,10 @@ namespace JalnoRen.UI.Client
                 sw.Close();
                 Process p = new Process();
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -788,10 +788,10 @@ namespace JalnoRen.UI.Client
                 sw.Close();
                 Process p = new Process();
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -858,10 +858,10 @@ namespace JalnoRen.UI.Client
                 sw.Close();
                 Process p = new Process();
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -928,10 +928,10 @@ namespace JalnoRen.UI.Client
                 sw.Close();
                 Process p = new Process();
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -998,10 +998,10 @@ namespace JalnoRen.UI.Client
                 sw.Close();
                 Process p = new Process();
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -1068,10 +1068,10 @@ namespace JalnoRen.UI.Client
                 sw.Close();
                 Process p = new Process();
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -1139,10 +1139,10 @@ namespace JalnoRen.UI.Client
                 sw.Close();
                 Process p = new Process();
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles),Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
