@@ -207,8 +207,7 @@ namespace JalnoRen.UI
 		/// </summary>
 		void wdebug_ProgramSelected(object sender, ProgramSelectedEventArgs e)
 		{
-			var result = e.SelectedPrograms;
-			RegHelper.SetFavoriteProgram(result.ToArray(), "demo_user002");
+			RegHelper.SetFavoriteProgram(e.SelectedPrograms.ToArray(), "demo_user002");
 		}
 
 		/// <summary>
@@ -243,7 +242,7 @@ namespace JalnoRen.UI
 				{
 					// The updater takes over from here. Login is closed, and no other window is
 					// opened.
-					UpdateHelper.StartUpdateor();
+					UpdateHelper.StartUpdator();
 					this.wLogin.Close();
 					return;
 				}
@@ -377,7 +376,7 @@ namespace JalnoRen.UI
 			{
 				// This is checked before anything else is built, so a pending update stops the
 				// flow here.
-				UpdateHelper.StartUpdateor();
+				UpdateHelper.StartUpdator();
 				this.wLogin.Close();
 				return;
 			}

@@ -27,18 +27,18 @@ namespace JalnoRen.UI.Client
         public void StartDownload()
         {
             DataServiceClient dsc = UIHelper.GetDataServiceClient();
-            string roopUrl = dsc.GetRootPkgUrl();
-            if (roopUrl == null)
+            string rootPkgUrl = dsc.GetRootPkgUrl();
+            if (rootPkgUrl == null)
             {
                 throw new Exception(Constants.CannotDownloadCourse);
             }
 
             using (WebClient client = new WebClient())
             {
-                string fileName = "root.pkg";
+                string fileName = Constants.File_ProgramCategory;
                 // Overwrites any earlier root.pkg in the app data folder.
                 string fullFileName = FileHelper.AppDataPath + "\\" + fileName;
-                Uri serverUri = new Uri(roopUrl);
+                Uri serverUri = new Uri(rootPkgUrl);
                 client.DownloadFile(serverUri, fullFileName);
                 ProgramCategoryModel root = FileHelper.Load<ProgramCategoryModel>(fullFileName);
             }

@@ -31,8 +31,7 @@ namespace JalnoRen.UI.Client
         {
             var binding = new BasicHttpBinding();
             var address = new EndpointAddress(Constants.DataServiceUrl);
-            var client = new DataServiceClient(binding, address);
-            return client;
+            return new DataServiceClient(binding, address);
         }
 
         /// <summary>
@@ -43,8 +42,7 @@ namespace JalnoRen.UI.Client
         {
             BasicHttpBinding binding = new BasicHttpBinding();
             EndpointAddress address = new EndpointAddress(Constants.LoginUrl);
-            LoginServiceClient client = new LoginServiceClient(binding, address);
-            return client;
+            return new LoginServiceClient(binding, address);
         }
         /// <summary>
         /// Same pattern again, for Constants.InformationServiceUrl. A new proxy is created per
@@ -54,8 +52,7 @@ namespace JalnoRen.UI.Client
         {
             BasicHttpBinding binding = new BasicHttpBinding();
             EndpointAddress address = new EndpointAddress(Constants.InformationServiceUrl);
-            GetInformationClient client = new GetInformationClient(binding, address);
-            return client;
+            return new GetInformationClient(binding, address);
         }
 
 
@@ -92,8 +89,7 @@ namespace JalnoRen.UI.Client
         /// </summary>
         public static ProgramCategoryModel LoadProgramCategory()
         {
-            ProgramCategoryModel programCategoryModel = FileHelper.Load<ProgramCategoryModel>(System.IO.Path.Combine(FileHelper.AppDataPath, Constants.File_ProgramCategory));
-            return programCategoryModel;
+            return FileHelper.Load<ProgramCategoryModel>(System.IO.Path.Combine(FileHelper.AppDataPath, Constants.File_ProgramCategory));
         }
         /// <summary>
         /// Starts a fresh copy of the executable, then ends this WPF application. The order
@@ -141,14 +137,13 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "1\\renledor.exe");
               // In a 32-bit process on 64-bit Windows, SpecialFolder.ProgramFiles resolves to the
               // x86 folder. Which install is found first therefore depends on the process bitness.
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -227,12 +222,11 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "2\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -302,12 +296,11 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "3\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -373,12 +366,11 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "4\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -444,12 +436,11 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "5\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -515,12 +506,11 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "6\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -586,12 +576,11 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "7\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -657,12 +646,11 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "8\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -728,12 +716,11 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "9\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -800,12 +787,11 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "10\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -871,12 +857,11 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "11\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -942,12 +927,11 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "12\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -1013,12 +997,11 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "13\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -1084,12 +1067,11 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "14\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -1156,12 +1138,11 @@ namespace JalnoRen.UI.Client
                 }
                 sw.Close();
                 Process p = new Process();
-                string strWorkingPath = System.IO.Path.Combine(FileHelper.ExePath, "15\\renledor.exe");
               string  aceFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles),Constants.ACEAppFolder);
-              string acePath = System.IO.Path.Combine(aceFolderPath, "renledor.exe");
+              string acePath = System.IO.Path.Combine(aceFolderPath, Constants.ACEAppExe);
 
               string aceFolderPath2 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-              string acePath2 = System.IO.Path.Combine(aceFolderPath2, "renledor.exe");
+              string acePath2 = System.IO.Path.Combine(aceFolderPath2, Constants.ACEAppExe);
               string folderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\");
 
               string path3 = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "dravero\\91考试通\\1\\renledor.exe");
@@ -1239,8 +1220,7 @@ namespace JalnoRen.UI.Client
         /// </summary>
         public static string GetQAUrl(Guid courseUID, string courseName,string programName)
         {
-            string url = Constants.EvdaLioURL + string.Format("JalnoRen/QA?CourseUID={0}&CourseName={1}&ProgramName={2}&Token={3}",courseUID.ToString(), courseName,programName, UIGlobal.UserToken);
-            return url;
+            return Constants.EvdaLioURL + string.Format("JalnoRen/QA?CourseUID={0}&CourseName={1}&ProgramName={2}&Token={3}",courseUID.ToString(), courseName,programName, UIGlobal.UserToken);
 
         }
         /// <summary>
@@ -1250,8 +1230,7 @@ namespace JalnoRen.UI.Client
         public static string GetVideoUrl(Guid courseUID, string courseName,string programName)
         {
 
-            string url = Constants.EvdaLioURL + string.Format("JalnoRen/Video?CourseUID={0}&CourseName={1}&ProgramName={2}&Token={3}", courseUID.ToString(), courseName,programName, UIGlobal.UserToken);
-            return url;
+            return Constants.EvdaLioURL + string.Format("JalnoRen/Video?CourseUID={0}&CourseName={1}&ProgramName={2}&Token={3}", courseUID.ToString(), courseName,programName, UIGlobal.UserToken);
  
         }
         /// <summary>
@@ -1260,8 +1239,7 @@ namespace JalnoRen.UI.Client
         /// </summary>
         public static string GetCourseOutlineUrl(Guid courseUID, string courseName,string programName)
         {
-            string url = Constants.EvdaLioURL + string.Format("JalnoRen/CourseOutline?CourseUID={0}&CourseName={1}&ProgramName={2}&Token={3}", courseUID.ToString(), courseName,programName, UIGlobal.UserToken);
-            return url;
+            return Constants.EvdaLioURL + string.Format("JalnoRen/CourseOutline?CourseUID={0}&CourseName={1}&ProgramName={2}&Token={3}", courseUID.ToString(), courseName,programName, UIGlobal.UserToken);
         }
     }
 }

@@ -145,8 +145,8 @@ namespace renledor.Controls.Forms {
                 string acePath = Path.Combine(aceFolderPath, "renledor.exe");
                 string aceFolderPathX86 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
                 string acePathX86 = Path.Combine(aceFolderPathX86, "renledor.exe");
-                var userFolderPath = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), globla.user + "\\");
-                var userExePath = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), globla.user + "\\" + globla.userx + ".exe");
+                var userFolderPath = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), GlobalState.exerciseMode + "\\");
+                var userExePath = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), GlobalState.exerciseMode + "\\" + GlobalState.questionNo + ".exe");
                 string exepath = "";
                 string folderpath = "";
                 // Lookup order is Program Files, then the per-user application data path, then
@@ -237,7 +237,7 @@ namespace renledor.Controls.Forms {
 
             //隐藏当前题目选择器
             selectorPanel.Visibility = Visibility.Hidden;
-            globla.userx = index.ToString();
+            GlobalState.questionNo = index.ToString();
         }
 
 
@@ -333,23 +333,23 @@ namespace renledor.Controls.Forms {
         private void btnPrevious_Click(object sender, RoutedEventArgs e) {
             ExamBoard.PlayCourseware(PlayMode.Previous);
 
-            // globla.userx holds the 1-based question number as a string and is kept from dropping
+            // GlobalState.questionNo holds the 1-based question number as a string and is kept from dropping
             // below 1. Convert.ToInt32 returns 0 for a null string.
-            int questionNumber = Convert.ToInt32(globla.userx);
+            int questionNumber = Convert.ToInt32(GlobalState.questionNo);
             if (questionNumber > 1) {
                 questionNumber--;
             }
-            globla.userx = questionNumber.ToString();
+            GlobalState.questionNo = questionNumber.ToString();
         }
 
         private void btnNext_Click(object sender, RoutedEventArgs e) {
-            int questionNumber = Convert.ToInt32(globla.userx);
+            int questionNumber = Convert.ToInt32(GlobalState.questionNo);
             
             // At the last question Next does not move, so the number stays.
             if (ExamBoard.SelectedIndex < ExamBoard.TestSubjects.Count - 1) {
                 questionNumber++;
             }
-            globla.userx = questionNumber.ToString();
+            GlobalState.questionNo = questionNumber.ToString();
             ExamBoard.PlayCourseware(PlayMode.Next);
         }
 
