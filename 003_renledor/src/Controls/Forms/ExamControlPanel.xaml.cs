@@ -142,9 +142,9 @@ namespace renledor.Controls.Forms {
             try {
                 var p = new Process();
                 string aceFolderPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles), Constants.ACEAppFolder);
-                string acePath = Path.Combine(aceFolderPath, "renledor.exe");
+                string acePath = Path.Combine(aceFolderPath, Constants.ACEAppExe);
                 string aceFolderPathX86 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFilesX86), Constants.ACEAppFolder);
-                string acePathX86 = Path.Combine(aceFolderPathX86, "renledor.exe");
+                string acePathX86 = Path.Combine(aceFolderPathX86, Constants.ACEAppExe);
                 var userFolderPath = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), GlobalState.exerciseMode + "\\");
                 var userExePath = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "wesiedu\\91考试通\\sp"), GlobalState.exerciseMode + "\\" + GlobalState.questionNo + ".exe");
                 string exepath = "";
